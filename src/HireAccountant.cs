@@ -1,0 +1,236 @@
+using System;
+using GalneZa.Grunt;
+
+namespace GalneZa.Pebble.GameServerNotifications.Messages {
+    /// <summary>
+    /// Records hiring an accountant for a business: time, empire, business, cost and the currency
+    /// used.
+    /// </summary>
+    public class HireAccountant : GruntMessage {
+        private const string FULL_NAME = "HireAccountant1";
+        
+        private long time;
+        
+        private EmpireType empireType;
+        
+        private BusinessType businessType;
+        
+        private double cost;
+        
+        private BusinessResourceType currencyType;
+        
+        public HireAccountant() : 
+                base(FULL_NAME) {
+        }
+        
+        public HireAccountant(GruntReader reader) : 
+                base(FULL_NAME, reader) {
+        }
+        
+        /// <summary>
+        /// Enums travel as Int32, and casting does not check that the value is defined, so unknown
+        /// numbers pass through. A missing field keeps its default (zero).
+        /// </summary>
+        public override void InnerRead(GruntReader reader) {
+            if (reader.DataLeftInGroup()) {
+                switch (ShouldReadNext(0x10, reader)) {
+                    case ReadAction.READ:
+                        this.time = reader.ReadInt64();
+                        break;
+                    
+                    case ReadAction.INNER_READ_NEXT:
+                        return;
+                }
+            }
+            if (reader.DataLeftInGroup()) {
+                switch (ShouldReadNext(0x10, reader)) {
+                    case ReadAction.READ:
+                        this.empireType = ((EmpireType)(reader.ReadInt32()));
+                        break;
+                    
+                    case ReadAction.INNER_READ_NEXT:
+                        return;
+                }
+            }
+            if (reader.DataLeftInGroup()) {
+                switch (ShouldReadNext(0x10, reader)) {
+                    case ReadAction.READ:
+                        this.businessType = ((BusinessType)(reader.ReadInt32()));
+                        break;
+                    
+                    case ReadAction.INNER_READ_NEXT:
+                        return;
+                }
+            }
+            if (reader.DataLeftInGroup()) {
+                switch (ShouldReadNext(0x10, reader)) {
+                    case ReadAction.READ:
+                        this.cost = reader.ReadDouble();
+                        break;
+                    
+                    case ReadAction.INNER_READ_NEXT:
+                        return;
+                }
+            }
+            if (reader.DataLeftInGroup()) {
+                if ((ShouldReadNext(0x10, reader) != ReadAction.READ)) {
+                    return;
+                }
+                this.currencyType = ((BusinessResourceType)(reader.ReadInt32()));
+            }
+        }
+        
+        /// <summary>
+        /// Enums are cast to int to match the ReadInt32 calls when reading; cost is written as a
+        /// double.
+        /// </summary>
+        public override void WriteData(GruntWriter writer) {
+            writer.Write(((byte)(0x10)));
+            writer.Write(this.Time);
+            writer.Write(((byte)(0x10)));
+            writer.Write(((int)(this.EmpireType)));
+            writer.Write(((byte)(0x10)));
+            writer.Write(((int)(this.BusinessType)));
+            writer.Write(((byte)(0x10)));
+            writer.Write(this.Cost);
+            writer.Write(((byte)(0x10)));
+            writer.Write(((int)(this.CurrencyType)));
+            writer.Flush();
+        }
+        
+        /// <summary>
+        /// Legacy format: time is Int64, the enums are Int32 and cost is a double, each after the
+        /// marker 42. A bad marker stops reading and leaves the remaining fields unchanged.
+        /// </summary>
+        public override void InnerReadV1(GruntReader reader, bool skipFirst) {
+            if ((skipFirst != true)) {
+                if (((reader.DataLeftInGroup() != true) 
+                            || (reader.ReadInt32() != 42))) {
+                    return;
+                }
+            }
+            this.time = reader.ReadInt64();
+            if (((reader.DataLeftInGroup() != true) 
+                        || (reader.ReadInt32() != 42))) {
+                return;
+            }
+            this.empireType = ((EmpireType)(reader.ReadInt32()));
+            if (((reader.DataLeftInGroup() != true) 
+                        || (reader.ReadInt32() != 42))) {
+                return;
+            }
+            this.businessType = ((BusinessType)(reader.ReadInt32()));
+            if (((reader.DataLeftInGroup() != true) 
+                        || (reader.ReadInt32() != 42))) {
+                return;
+            }
+            this.cost = reader.ReadDouble();
+            if (((reader.DataLeftInGroup() != true) 
+                        || (reader.ReadInt32() != 42))) {
+                return;
+            }
+            this.currencyType = ((BusinessResourceType)(reader.ReadInt32()));
+        }
+        
+        /// <summary>
+        /// Must stay in the same order and use the same widths as InnerReadV1, otherwise later
+        /// fields will be misread.
+        /// </summary>
+        public override void WriteDataV1(GruntWriter writer) {
+            writer.Write(42);
+            writer.Write(this.time);
+            writer.Write(42);
+            writer.Write(((int)(this.empireType)));
+            writer.Write(42);
+            writer.Write(((int)(this.businessType)));
+            writer.Write(42);
+            writer.Write(this.cost);
+            writer.Write(42);
+            writer.Write(((int)(this.currencyType)));
+            writer.Flush();
+        }
+        
+        public long Time {
+            get {
+                return this.time;
+            }
+            set {
+                this.time = value;
+            }
+        }
+        
+        public EmpireType EmpireType {
+            get {
+                return this.empireType;
+            }
+            set {
+                this.empireType = value;
+            }
+        }
+        
+        public BusinessType BusinessType {
+            get {
+                return this.businessType;
+            }
+            set {
+                this.businessType = value;
+            }
+        }
+        
+        public double Cost {
+            get {
+                return this.cost;
+            }
+            set {
+                this.cost = value;
+            }
+        }
+        
+        public BusinessResourceType CurrencyType {
+            get {
+                return this.currencyType;
+            }
+            set {
+                this.currencyType = value;
+            }
+        }
+        
+        public override bool Equals(object obj) {
+            HireAccountant o = (obj as HireAccountant);
+            if ((o != null)) {
+                return this.Equals(o);
+            }
+            return base.Equals(obj);
+        }
+        
+        /// <summary>
+        /// Cost uses double.Equals, so NaN equals NaN here while 0.0 and -0.0 are also equal. The
+        /// argument must not be null.
+        /// </summary>
+        public bool Equals(HireAccountant o) {
+            if ((o.Time.Equals(this.Time) != true)) {
+                return false;
+            }
+            if ((o.EmpireType.Equals(this.EmpireType) != true)) {
+                return false;
+            }
+            if ((o.BusinessType.Equals(this.BusinessType) != true)) {
+                return false;
+            }
+            if ((o.Cost.Equals(this.Cost) != true)) {
+                return false;
+            }
+            if ((o.CurrencyType.Equals(this.CurrencyType) != true)) {
+                return false;
+            }
+            return true;
+        }
+        
+        /// <summary>
+        /// The base hash is kept, so equal messages can hash differently.
+        /// </summary>
+        public override int GetHashCode() {
+            return base.GetHashCode();
+        }
+    }
+}
