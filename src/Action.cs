@@ -1,0 +1,42 @@
+using GalneZa.Grunt;
+
+namespace GalneZa.Pebble.GameServerNotifications.Messages
+{
+/// <summary>
+/// Message with no fields; readers consume nothing and writers only flush.
+/// </summary>
+public class Action : GruntMessage
+{
+	#region Constants
+	private const string FULL_NAME = "Action1";
+	#endregion
+	public Action() : base(FULL_NAME) {
+	}
+	public Action(GruntReader reader) : base(FULL_NAME, reader) {
+	}
+	public override void InnerRead(GruntReader reader) {
+	}
+	public override void WriteData(GruntWriter writer) {
+		writer.Flush();
+	}
+
+	public override void InnerReadV1(GruntReader reader, bool skipFirst) {
+	}
+
+	public override void WriteDataV1(GruntWriter writer) {
+		writer.Flush();
+	}
+
+	public override bool Equals(object obj)	{
+		var o = obj as Action;
+		if (o != null) { return Equals(o); }
+		return base.Equals(obj);
+	}
+
+	public bool Equals(Action o) {
+		// Any two instances are equal because there are no fields to compare.
+		return true;
+	}
+	public override int GetHashCode() { return base.GetHashCode(); }
+}
+}
