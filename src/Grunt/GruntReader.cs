@@ -53,7 +53,7 @@ namespace GalneZa.Grunt
 		/// <summary>
 		/// Consumes the Int32 marker when the current group goes on with it; else reads nothing.
 		/// </summary>
-		public bool ReadMarker(int marker) {
+		internal bool ReadMarker(int marker) {
 			long start = reader.BaseStream.Position;
 			if (reader.BaseStream.Length - start >= 4 && reader.ReadInt32() == marker) {
 				return true;
