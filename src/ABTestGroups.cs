@@ -37,6 +37,6 @@ public class ABTestGroups : GruntMessage
 		// Any two instances are equal because there are no fields to compare.
 		return true;
 	}
-	public override int GetHashCode() { return base.GetHashCode(); }
+	public override int GetHashCode() { return StaticComparer.Hash(); }
 }
 }

@@ -281,11 +281,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// Hash comes from the base, so two messages that are Equal here may still have different
-		/// hashes when used as keys.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.UserID, this.ProductID, this.PurchaseToken,
+				this.PackageName, this.PurchaseID, this.EntryPoint);
 		}
 	}
 }

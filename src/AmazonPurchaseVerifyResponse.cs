@@ -127,7 +127,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.PurchaseID, this.Success);
 		}
 	}
 }

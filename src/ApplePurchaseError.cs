@@ -164,10 +164,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// Base hash only; it is not derived from the fields that Equals compares.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.ProductId, this.TransactionId, this.ErrorMessage);
 		}
 	}
 }

@@ -165,7 +165,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.ProductId, this.TransactionId, this.ReceiptData);
 		}
 	}
 }

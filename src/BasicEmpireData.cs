@@ -706,12 +706,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     	}
     	
     	/// <summary>
-    	/// The hash comes from the base type, while Equals compares contents. Two equal messages
-    	/// can therefore hash differently if the base type's hash depends on identity.
+    	/// Built from the fields that Equals compares, so equal messages hash alike.
     	/// </summary>
     	public override int GetHashCode()
     	{
-    		return base.GetHashCode();
+    		return StaticComparer.Hash(Resources, Businesses, SpecialManagers, CashUpgrades,
+    			SeedUpgrades);
     	}
     }
 }

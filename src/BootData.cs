@@ -1365,7 +1365,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			 return base.GetHashCode();
+			 return StaticComparer.Hash(ServerTime, UpdateAvailable, Diamonds, LoginEvent,
+				IAPProducts, BusinessEmpireBootData, NewUser, UserData);
 		}
 	}
 }

@@ -192,10 +192,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			return true;
 		}
 		/// <summary>
-		/// The hash comes from the base class and ignores the fields, so equal messages need not
-		/// share a hash code.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
-		public override int GetHashCode() { return base.GetHashCode(); }
+		public override int GetHashCode()
+		{
+			return StaticComparer.Hash(EmpireId, Type, DiamondUpgradesBought);
+		}
 		#endregion
 	}
 }

@@ -743,10 +743,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             return true;
         }
         /// <summary>
-        /// Returns the base hash rather than one built from the fields that Equals compares.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(EmpireId, Type, BasicData, DiamondUpgradesBought,
+                LastCollectionTime, WatchedAdCount, LastWatchedAdTime, LastAdResetTime);
         }
     }
 }

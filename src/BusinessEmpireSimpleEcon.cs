@@ -245,7 +245,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Cash, CashSinceLastSession, CashLifetime, Seeds,
+				SeedsLifetime, PrestigeCount);
 		}
 	}
 	

@@ -839,7 +839,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Starter);
 		}
 	}
 	

@@ -401,9 +401,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 
 		/// Serves as a hash function for a GameServerNotifications.Messages.BusinessPurchased object.
 		public override int GetHashCode() {
-			// The hash comes from the base class, not from the compared fields, so two messages
-			// that are Equal may hash differently in a dictionary or set.
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Time, this.EmpireType, this.BusinessType,
+				this.StartingLevel, this.EndingLevel, this.Cost, this.CurrencyType);
 		}
 
 	}

@@ -346,9 +346,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 
 		/// Serves as a hash function for a GameServerNotifications.Messages.BusinessPurchasedUnlock object.
 		public override int GetHashCode() {
-			// The base hash ignores the fields compared in Equals, so equal messages need not
-			// share a hash code.
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Time, this.EmpireType, this.BusinessTypePurchased,
+				this.TresholdReached, this.UpgradeType, this.UpgradeValue);
 		}
 
 	}

@@ -206,9 +206,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 
 		/// Serves as a hash function for a GameServerNotifications.Messages.BusinessResourceUpdate object.
 		public override int GetHashCode() {
-			// The hash comes from the base class, not from the fields, so it is not consistent
-			// with the field-based Equals.
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.EmpireType, this.ResourceType, this.Delta);
 		}
 
 	}

@@ -159,8 +159,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 
 		/// Serves as a hash function for a GameServerNotifications.Messages.BuyDiamondUpgrade object.
 		public override int GetHashCode() {
-			// The base hash does not match the field equality used above.
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.EmpireType, this.UpgradeId);
 		}
 
 	}

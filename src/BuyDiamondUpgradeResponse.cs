@@ -208,9 +208,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 
 		/// Serves as a hash function for a GameServerNotifications.Messages.BuyDiamondUpgradeResponse object.
 		public override int GetHashCode() {
-			// The base hash is not tied to the compared fields, so Equals and GetHashCode can
-			// disagree.
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Success, this.EmpireType, this.UpgradeId);
 		}
 
 	}

@@ -118,9 +118,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         
 
         /// <summary>
-        /// Equals compares field values, but GetHashCode still comes from the base class. Two equal
-        /// messages can therefore hash differently, so keep these messages out of hashed
-        /// collections.
+        /// Equals compares field values, and GetHashCode is built from the same fields.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -142,7 +140,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StaticComparer.Hash(Host, Port, ContentLocation);
         }
     }
 }

@@ -99,7 +99,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         }
 
         /// <summary>
-        /// Passing null throws here. GetHashCode is not based on these fields.
+        /// Passing null throws here. GetHashCode is built from these fields.
         /// </summary>
         public bool Equals(ClearAuthType o)
         {
@@ -110,7 +110,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StaticComparer.Hash(UserID, AuthType);
         }
     }
 }

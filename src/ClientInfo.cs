@@ -1769,7 +1769,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		public override int GetHashCode() {
-		    return base.GetHashCode();
+		    return StaticComparer.Hash(this.Language, this.Platform, this.SystemDescription,
+			this.SystemVersion, this.SDKVersion, this.PhoneName, this.SystemName,
+			this.UniqueIdentifier, this.CarrierName, this.NetworkType, this.APMacAddress,
+			this.APSSID, this.IsConnectedToCell, this.IsConnectedToWiFi, this.Imei,
+			this.ClientVersion, this.TimeOffset, this.ReferalData, this.RawLanguage,
+			this.ScreenWidth, this.ScreenHeight, this.ScreenDensity, this.PhoneModel,
+			this.RegistrationID, this.Country, this.DPIX, this.DPIY, this.FullVersion,
+			this.AdvertisingIdentifier, this.ClientConfigsHash, this.ScreenSize, this.PackageName,
+			this.NotifType, this.IsReconnect, this.BuildSource, this.PrivateLoginInfo, this.UserID,
+			this.Signature, this.DontLinkUser, this.LimitAdTracking, this.Email, this.LoginEcon);
 		}
 	}
 }

@@ -518,7 +518,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.StoredServerStats);
 		}
 	}
 }

@@ -430,7 +430,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Time, this.EmpireType, this.BusinessType,
+				this.UpgradeType, this.UpgradeValue, this.Cost, this.ResourceGained,
+				this.ResourceGainedType);
 		}
 	}
 }

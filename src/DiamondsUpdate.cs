@@ -115,7 +115,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Delta);
 		}
 	}
 }

@@ -385,7 +385,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.DeviceID, this.Content, this.ContentSize, this.Duration,
+				this.Successful, this.ConnectionType, this.Reason);
 		}
 	}
 }

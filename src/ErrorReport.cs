@@ -246,7 +246,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.DeviceID, this.Platform, this.ErrorTime,
+				this.ReportData);
 		}
 	}
 }

@@ -156,7 +156,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.ErrorMessage, this.ErrorType, this.ForceShowMessage);
 		}
 	}
 }

@@ -565,7 +565,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.UserInfo, this.UniqueUsers, this.NewAccountIsFree,
+				this.FoundAtBoot, this.UserInitiated);
 		}
 	}
 }

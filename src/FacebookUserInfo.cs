@@ -358,11 +358,11 @@ public class FacebookUserInfo : GruntMessage {
 		return true;
 	}
 	/// <summary>
-	/// Uses the base hash, which does not include the compared fields, so two equal messages may
-	/// hash differently in dictionaries and sets.
+	/// Built from the fields that Equals compares, so equal messages hash alike.
 	/// </summary>
 	public override int GetHashCode() {
-		return base.GetHashCode();
+		return StaticComparer.Hash(FacebookID, FirstName, Timezone, Hometown, Location, Locale,
+			LastName, Gender, MinAge, MaxAge, UserID);
 	}
 }
 }

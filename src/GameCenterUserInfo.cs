@@ -160,11 +160,10 @@ public class GameCenterUserInfo : GruntMessage {
 		return true;
 	}
 	/// <summary>
-	/// The base hash ignores the compared fields, so equal messages are not guaranteed to hash
-	/// alike.
+	/// Built from the fields that Equals compares, so equal messages hash alike.
 	/// </summary>
 	public override int GetHashCode() {
-		return base.GetHashCode();
+		return StaticComparer.Hash(GameCenterID, MaxAge, DisplayName, UserID);
 	}
 }
 }

@@ -133,10 +133,10 @@ public class GameCircleUserInfo : GruntMessage {
 		return true;
 	}
 	/// <summary>
-	/// This hash is not derived from the compared fields.
+	/// Built from the fields that Equals compares, so equal messages hash alike.
 	/// </summary>
 	public override int GetHashCode() {
-		return base.GetHashCode();
+		return StaticComparer.Hash(GameCircleID, DisplayName, UserID);
 	}
 }
 }

@@ -71,7 +71,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Language);
 		}
 	}
 	public class SetPlayerName : GruntMessage
@@ -142,7 +142,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Name);
 		}
 	}
 	public class SettingsSync : GruntMessage
@@ -270,7 +270,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Settings);
 		}
 	}
 	public class StatDoubleParam : GruntMessage
@@ -373,7 +373,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.StatParamType, this.StatValue);
 		}
 	}
 	public class StatIntParam : GruntMessage
@@ -476,7 +476,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.StatParamType, this.StatValue);
 		}
 	}
 	public class StatStringParam : GruntMessage
@@ -579,7 +579,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.StatParamType, this.StatValue);
 		}
 	}
 	public class StoredServerStat : GruntMessage
@@ -988,7 +988,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.StatType, this.Time, this.StringArgs, this.IntArgs,
+				this.DoubleArgs);
 		}
 	}
 	public class SuccessResponse : GruntMessage
@@ -1029,7 +1030,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash();
 		}
 	}
 }

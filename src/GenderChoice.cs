@@ -133,10 +133,10 @@ public class GenderChoice : GruntMessage {
 		return true;
 	}
 	/// <summary>
-	/// The base hash is used, so equal choices may hash differently.
+	/// Built from the fields that Equals compares, so equal messages hash alike.
 	/// </summary>
 	public override int GetHashCode() {
-		return base.GetHashCode();
+		return StaticComparer.Hash(Time, IsFemale, IsSexChange);
 	}
 }
 }

@@ -267,7 +267,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if(!o.CurrencyType.Equals(CurrencyType)) { return false; }
 			return true;
 		}
-		public override int GetHashCode() { return base.GetHashCode(); }
+		public override int GetHashCode()
+		{
+			return StaticComparer.Hash(Time, EmpireType, BusinessType, UpgradeType, UpgradeValue, Cost,
+				CurrencyType);
+		}
 	}
 }
 #endregion

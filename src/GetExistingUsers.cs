@@ -258,7 +258,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if(!StaticComparer.ListEquals(o.Emails, Emails)) { return false; }
 			return true;
 		}
-		public override int GetHashCode() { return base.GetHashCode(); }
+		public override int GetHashCode() { return StaticComparer.Hash(PrivateLoginInfo, Emails); }
 	}
 }
 #endregion

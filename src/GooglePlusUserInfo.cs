@@ -447,7 +447,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if(!o.UserID.Equals(UserID)) { return false; }
 			return true;
 		}
-		public override int GetHashCode() { return base.GetHashCode(); }
+		public override int GetHashCode()
+		{
+			return StaticComparer.Hash(GooglePlusID, FirstName, Hometown, Location, Locale, LastName,
+				Gender, MinAge, MaxAge, DisplayName, Birthday, Nickname, UserID);
+		}
 	}
 }
 #endregion

@@ -88,11 +88,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Uses the base hash, which is inconsistent with value-based Equals when used as a
-        /// dictionary key.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.PurchaseData);
         }
     }
 }

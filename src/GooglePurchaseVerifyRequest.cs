@@ -264,10 +264,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// The base hash is kept, so two equal messages can hash differently.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.Signature, this.SignedData, this.ProductID,
+                this.EntryPoint, this.Success, this.PurchaseID);
         }
     }
 }

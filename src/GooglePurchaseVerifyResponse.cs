@@ -158,7 +158,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.ProductID, this.PurchaseData, this.Valid);
         }
     }
 }

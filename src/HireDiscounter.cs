@@ -224,10 +224,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// The base hash is kept, so equal messages can hash differently.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.Time, this.EmpireType, this.BusinessType, this.Cost,
+                this.CurrencyType);
         }
     }
 }

@@ -180,7 +180,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Time, EmpireType, BusinessType, Cost, CurrencyType);
 		}
 	}
 	#pragma warning restore

@@ -180,7 +180,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Time, EmpireType, SpecialManagerType, Cost, CurrencyType);
 		}
 	}
 	#pragma warning restore

@@ -128,7 +128,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(ProductID, BaseDiamonds, BonusDiamonds);
 		}
 	}
 	#pragma warning restore

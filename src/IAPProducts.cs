@@ -164,7 +164,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Products);
 		}
 	}
 	#pragma warning restore

@@ -128,7 +128,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Type, DisplayText, Duration);
 		}
 	}
 	#pragma warning restore

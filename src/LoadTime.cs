@@ -334,11 +334,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Keeps the base hash while Equals compares by value, so two equal messages may hash
-        /// differently in dictionaries and sets.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.DeviceID, this.Platform, this.StartTime, this.EndTime,
+                this.Screen, this.Duration, this.LoadCount);
         }
     }
 }

@@ -215,7 +215,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.Time, this.Starter);
         }
     }
 }

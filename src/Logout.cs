@@ -130,7 +130,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.Inactive, this.SystemVolume);
         }
     }
 }

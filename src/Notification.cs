@@ -91,11 +91,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Uses the base hash even though Equals compares the text, so equal notifications may not
-        /// hash alike.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.DisplayString);
         }
     }
 }

@@ -223,9 +223,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// An object of a different type falls back to the base comparison. Equality by field value
-		/// combined with a hash taken from the base class means two equal reports may still hash
-		/// differently.
+		/// An object of a different type falls back to the base comparison.
 		/// </summary>
 		public override bool Equals(object obj)
 		{
@@ -261,7 +259,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.ReportNumber, this.MeasurementName, this.AvgFPS,
+				this.LowPerfMode, this.ShortClientVersion, this.PhoneModel, this.SlowFrameRatio);
 		}
 	}
 }

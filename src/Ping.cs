@@ -111,7 +111,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Timestamp, this.ServerDelay);
 		}
 	}
 }

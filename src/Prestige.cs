@@ -194,7 +194,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Time, this.EmpireType, this.PrestigeNum,
+				this.UsedDiamonds, this.SeedsGained);
 		}
 	}
 }

@@ -305,7 +305,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(this.Email, this.FacebookID, this.GooglePlusID,
+				this.GameCenterID, this.GameCircleID, this.FacebookName, this.GooglePlusName,
+				this.GameCenterName, this.GameCircleName);
 		}
 	}
 }

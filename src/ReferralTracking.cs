@@ -90,8 +90,8 @@ public class ReferralTracking : GruntMessage
 		return true;
 	}
 	/// <summary>
-	/// Hash comes from the base, so it does not follow the field-based Equals.
+	/// Built from the fields that Equals compares, so equal messages hash alike.
 	/// </summary>
-	public override int GetHashCode() { return base.GetHashCode(); }
+	public override int GetHashCode() { return StaticComparer.Hash(ReferalData, DeviceID); }
 }
 }

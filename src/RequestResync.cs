@@ -63,8 +63,8 @@ public class RequestResync : GruntMessage
 		return true;
 	}
 	/// <summary>
-	/// Hash is not derived from RequestNum, so equal messages may hash differently.
+	/// Built from the fields that Equals compares, so equal messages hash alike.
 	/// </summary>
-	public override int GetHashCode() { return base.GetHashCode(); }
+	public override int GetHashCode() { return StaticComparer.Hash(RequestNum); }
 }
 }

@@ -86,6 +86,6 @@ public class ResourceUpdate : GruntMessage
 		if (!o.Delta.Equals(Delta)) { return false; }
 		return true;
 	}
-	public override int GetHashCode() { return base.GetHashCode(); }
+	public override int GetHashCode() { return StaticComparer.Hash(ResourceType, Delta); }
 }
 }

@@ -120,6 +120,8 @@ public class ResyncData : GruntMessage
 		if (!o.RequestNum.Equals(RequestNum)) { return false; }
 		return true;
 	}
-	public override int GetHashCode() { return base.GetHashCode(); }
+	public override int GetHashCode() {
+		return StaticComparer.Hash(Diamonds, ShowDialog, RequestNum);
+	}
 }
 }

@@ -1287,7 +1287,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(UserInfo, BusinessEmpires);
 		}
 	}
 

@@ -146,12 +146,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Equality compares fields but the hash comes from the base, so equal messages may hash
-		/// differently.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Time, TutorialType);
 		}
 	}
 }

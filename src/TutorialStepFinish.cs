@@ -239,7 +239,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Time, TutorialType, TutorialStepName, TutorialStepNum);
 		}
 	}
 }

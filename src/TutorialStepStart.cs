@@ -230,11 +230,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Hash comes from the base and ignores the fields that Equals compares.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Time, TutorialType, TutorialStepName, TutorialStepNum);
 		}
 	}
 }

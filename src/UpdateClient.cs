@@ -238,7 +238,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Message, UpdateURL, MinVersion, UpdatePackage);
 		}
 	}
 }

@@ -146,11 +146,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Hash comes from the base and does not follow field equality.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return StaticComparer.Hash(Type, Time);
 		}
 	}
 }

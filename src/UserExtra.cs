@@ -1121,12 +1121,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 
         /// <summary>
-        /// The hash comes from the base class and ignores the fields Equals compares, so two equal
-        /// instances need not share a hash code. Do not rely on this type as a dictionary key or in
-        /// a hash set.
+        /// Built from the fields that Equals compares, so equal messages hash alike.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return StaticComparer.Hash(Settings, LastLogout, Admin, Language, AppReviewStatus,
+                FacebookName, GooglePlusName, GameCenterName, GameCircleName, LoginDays, Country,
+                TimeZoneOffset, ABGroups, Flags, Counts, Times, Resources, ProductPurchases, Gender,
+                MainTutorialStep);
         }
 	}
 }

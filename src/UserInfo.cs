@@ -255,10 +255,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		
 		/// <summary>
-		/// The hash is the base one, not derived from the fields that Equals compares.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(BasicInfo, Diamonds, CreationTime, LastLoginTime);
 		}
 	}
 }

@@ -399,10 +399,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		
 		/// <summary>
-		/// The hash ignores the compared fields and returns the base hash.
+		/// Built from the fields that Equals compares, so equal messages hash alike.
 		/// </summary>
 		public override int GetHashCode() {
-			return base.GetHashCode();
+			return StaticComparer.Hash(Info, AuthType, Level, PrivateLoginInfo);
 		}
 	}
 }

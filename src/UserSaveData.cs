@@ -1011,7 +1011,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return StaticComparer.Hash(this.Extra, this.Info);
         }
     }
 }

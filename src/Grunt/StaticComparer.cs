@@ -1,9 +1,10 @@
+using System.Collections;
 using System.Collections.Generic;
 
 namespace GalneZa.Grunt
 {
 	/// <summary>
-	/// Compares the contents of the lists and dictionaries that messages hold.
+	/// Compares and hashes the contents of the lists and dictionaries that messages hold.
 	/// </summary>
 	public static class StaticComparer
 	{
@@ -36,6 +37,36 @@ namespace GalneZa.Grunt
 				}
 			}
 			return true;
+		}
+
+		/// <summary>
+		/// A hash code of the values that agrees with the Equals above: lists hash their items in
+		/// order, dictionaries their entries in any order, and every other value its own hash code.
+		/// </summary>
+		public static int Hash(params object[] values) {
+			int hash = 17;
+			foreach (object value in values) {
+				hash = hash * 31 + ValueHash(value);
+			}
+			return hash;
+		}
+
+		private static int ValueHash(object value) {
+			IDictionary dictionary = value as IDictionary;
+			if (dictionary != null) {
+				int hash = 0;
+				foreach (DictionaryEntry entry in dictionary) {
+					hash += Hash(entry.Key, entry.Value);
+				}
+				return hash;
+			}
+			IList list = value as IList;
+			if (list != null) {
+				object[] items = new object[list.Count];
+				list.CopyTo(items, 0);
+				return Hash(items);
+			}
+			return value == null ? 0 : value.GetHashCode();
 		}
 	}
 }

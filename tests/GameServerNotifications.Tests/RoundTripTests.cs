@@ -99,6 +99,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Tests
 				GruntMessage read = MessageFactory.Instance.ReadMessage(stream);
 				Assert.IsType(type, read);
 				Assert.Equal(written, read);
+				Assert.Equal(written.GetHashCode(), read.GetHashCode());
 			}
 		}
 
