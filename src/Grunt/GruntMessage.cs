@@ -16,16 +16,20 @@ namespace GalneZa.Grunt
 		}
 
 		/// <summary>
-		/// Reads the body that follows the type name, which MessageFactory has already read.
+		/// Reads the body that follows the type name, which MessageFactory has already read. A read
+		/// that stops inside a nested group leaves it open, so every group left open is exited too.
 		/// </summary>
 		protected GruntMessage(string fullName, GruntReader reader) : this(fullName) {
+			int depth = reader.Depth;
 			reader.EnterGroup();
 			if (reader.ReadMarker(V1_FIELD_START)) {
 				InnerReadV1(reader, true);
 			} else {
 				InnerRead(reader);
 			}
-			reader.ExitGroup();
+			while (reader.Depth > depth) {
+				reader.ExitGroup();
+			}
 		}
 
 		public abstract void InnerRead(GruntReader reader);

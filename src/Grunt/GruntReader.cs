@@ -51,6 +51,13 @@ namespace GalneZa.Grunt
 		}
 
 		/// <summary>
+		/// The number of groups entered and not yet exited.
+		/// </summary>
+		internal int Depth {
+			get { return enclosing.Count; }
+		}
+
+		/// <summary>
 		/// Consumes the Int32 marker when the current group goes on with it; else reads nothing.
 		/// </summary>
 		internal bool ReadMarker(int marker) {

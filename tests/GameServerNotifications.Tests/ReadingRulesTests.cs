@@ -84,6 +84,32 @@ namespace GalneZa.Pebble.GameServerNotifications.Tests
 		}
 
 		[Fact]
+		public void ReaderLeavesTheWholeMessageWhenANestedGroupStopsTheRead() {
+			MemoryStream stream = new MemoryStream();
+			GruntWriter writer = new GruntWriter(stream);
+			writer.Write("LoginEcon1");
+			writer.EnterGroup();
+			writer.Write((byte) 16);
+			writer.Write(1767225600000L);
+			writer.Write((byte) 16);
+			writer.EnterGroup();
+			// A wrong tag before Starter's first field.
+			writer.Write((byte) 17);
+			writer.Write(250.5);
+			writer.ExitGroup();
+			writer.ExitGroup();
+			Ping ping = new Ping { Timestamp = 1767225600000L, ServerDelay = 12 };
+			ping.Write(writer);
+			stream.Position = 0;
+
+			GruntReader reader = new GruntReader(stream);
+			Assert.Equal("LoginEcon1", reader.ReadString());
+			Assert.Equal(1767225600000L, new LoginEcon(reader).Time);
+			Assert.Equal("Ping1", reader.ReadString());
+			Assert.Equal(ping, new Ping(reader));
+		}
+
+		[Fact]
 		public void EqualsTellsApartOneListItemOrOneDictionaryEntry() {
 			Assert.NotEqual(Products(50), Products(60));
 			Assert.NotEqual(Settings("sound", 0), Settings("sound", 1));
