@@ -477,9 +477,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		}
     		
     		// The V1 format writes key and value side by side. Add throws on a duplicate key, and
-    		// entries go into the existing collections without clearing them first, so reading
-    		// into a populated instance adds to it.
+    		// each collection is replaced before its entries are read, as InnerRead does.
     		int resourcesSize = reader.ReadInt32();
+    		resources = new Dictionary<BusinessResourceType,double>();
     		for(int i = resourcesSize; i > 0; --i)
     		{
     			BusinessResourceType keyObj0 = (BusinessResourceType)reader.ReadInt32();
@@ -495,6 +495,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		}
     		
     		int businessesSize = reader.ReadInt32();
+    		businesses = new Dictionary<BusinessType,BusinessData>();
     		for(int i = businessesSize; i > 0; --i)
     		{
     			BusinessType keyObj0 = (BusinessType)reader.ReadInt32();
@@ -514,6 +515,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		}
     		
     		int specialManagersSize = reader.ReadInt32();
+    		specialManagers = new Dictionary<SpecialManagerType,bool>();
     		for(int i = specialManagersSize; i > 0; --i)
     		{
     			SpecialManagerType keyObj0 = (SpecialManagerType)reader.ReadInt32();
@@ -529,6 +531,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		}
     		
     		int cashUpgradesSize = reader.ReadInt32();
+    		cashUpgrades = new List<int>();
     		for(int i = cashUpgradesSize; i > 0; --i)
     		{
     			int valObj0 = reader.ReadInt32();
@@ -543,6 +546,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		}
     		
     		int seedUpgradesSize = reader.ReadInt32();
+    		seedUpgrades = new List<int>();
     		for(int i = seedUpgradesSize; i > 0; --i)
     		{
     			int valObj0 = reader.ReadInt32();

@@ -1137,6 +1137,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				return;	
 			}
 			int businessEmpireBootDataCount = reader.ReadInt32();
+			businessEmpireBootData = new Dictionary<EmpireType, BusinessEmpireBootData>();
 			for (int i = 0; i < businessEmpireBootDataCount; i++)
 			{
 				EmpireType empireValue2 = (EmpireType)reader.ReadInt32();

@@ -127,11 +127,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42) {
 				return;
 			}
+			diamondUpgradesBought = new Dictionary<int,int>();
 			for (int size = reader.ReadInt32(), i = 0; i < size; ++i) {
 				int key = reader.ReadInt32();
 				int value = reader.ReadInt32();
-				// Add throws on a duplicate key, and it also throws if the map already holds that
-				// key from earlier use.
+				// Add throws on a duplicate key in the stream; the map was replaced above.
 				diamondUpgradesBought.Add(key, value);
 			}
 		}

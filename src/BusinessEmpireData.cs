@@ -596,11 +596,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             }
             // Process DiamondUpgradesBought.
             int diamondUpgradesBoughtCounts_0 = reader.ReadInt32();
+            diamondUpgradesBought = new Dictionary<int, int>();
             for(int i_4 = 0; i_4 < diamondUpgradesBoughtCounts_0; i_4++) {
                 int currentKey_4 = reader.ReadInt32();
                 int currentValue_4 = reader.ReadInt32();
-                // Entries are added to the existing dictionary and it is not replaced first. Add
-                // throws on a key that is already present.
+                // Entries are added to the dictionary replaced above. Add throws on a duplicate
+                // key in the stream.
                 diamondUpgradesBought.Add(currentKey_4, currentValue_4);
             }
             if(!reader.DataLeftInGroup() || reader.ReadInt32() != 42) {

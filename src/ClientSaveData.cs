@@ -453,6 +453,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			// Read in the number of things in the list
 			int storedServerStatsCount = reader.ReadInt32();
+			this.storedServerStats = new List<StoredServerStat>();
 			// now read in that many things
 			for (int i = 0; i < storedServerStatsCount; i++)
 			{

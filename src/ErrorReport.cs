@@ -149,6 +149,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
             			return;
 			int reportDataCount = reader.ReadInt32();
+			this.reportData = new Dictionary<string, string>();
 			for(int reportDataIndex = 0; reportDataIndex < reportDataCount; reportDataIndex++)
 			{
 				string reportDataKey = reader.ReadString();

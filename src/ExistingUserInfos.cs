@@ -441,6 +441,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                     return;
             }
 			int userInfoCount = reader.ReadInt32();
+			this.userInfo = new List<UserInfoResponse>();
 			for(int userInfoIndex = 0; userInfoIndex < userInfoCount; userInfoIndex++)
 			{
 				UserInfoResponse userInfoValue = new UserInfoResponse();

@@ -233,6 +233,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				return;
 			}
 			int num = reader.ReadInt32();
+			this.settings = new Dictionary<string, int>();
 			for (int i = 0; i < num; i++)
 			{
 				string item = reader.ReadString();
@@ -918,6 +919,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				return;
 			}
 			int num = reader.ReadInt32();
+			this.stringArgs = new List<StatStringParam>();
 			for (int i = 0; i < num && reader.DataLeftInGroup(); i++)
 			{
 				StatStringParam statStringParam = new StatStringParam();
@@ -929,6 +931,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				return;
 			}
 			int num2 = reader.ReadInt32();
+			this.intArgs = new List<StatIntParam>();
 			for (int j = 0; j < num2 && reader.DataLeftInGroup(); j++)
 			{
 				StatIntParam statIntParam = new StatIntParam();
@@ -940,6 +943,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				return;
 			}
 			int num3 = reader.ReadInt32();
+			this.doubleArgs = new List<StatDoubleParam>();
 			for (int k = 0; k < num3 && reader.DataLeftInGroup(); k++)
 			{
 				StatDoubleParam statDoubleParam = new StatDoubleParam();

@@ -189,6 +189,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			privateLoginInfo.InnerReadV1(reader, false);
 			if (!(reader.DataLeftInGroup() && reader.ReadInt32() == 42)) { return; }
 			int length = reader.ReadInt32();
+			emails = new List<string>();
 			for(int i = 0; i < length; i++)
 			{
 				string v = reader.ReadString();

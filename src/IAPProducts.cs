@@ -123,6 +123,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42) return; // 42 is the tag for products
 			}
 			int numElements = reader.ReadInt32();
+			products = new List<IAPProduct>();
 			for (int i = 0; i < numElements && reader.DataLeftInGroup(); i++)
 			{
 				IAPProduct value = new IAPProduct();

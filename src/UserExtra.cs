@@ -684,10 +684,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
             if (!skipFirst && (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)) {
                 return;
             }
-            // Unlike InnerRead, this path uses Add on the existing dictionary. A duplicate key in
-            // the stream, or a key already present from an earlier read, throws ArgumentException,
-            // and entries already present are kept and merged with the new ones.
+            // Like InnerRead, this path replaces each dictionary before reading it, then uses Add:
+            // a duplicate key in the stream throws ArgumentException.
             int settingsCount = reader.ReadInt32();
+            settings = new Dictionary<string, int>();
             for (int i = 0; i < settingsCount; i++) {
                 string key = reader.ReadString();
                 int value = reader.ReadInt32();
@@ -728,9 +728,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
             if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42) {
                 return;
             }
-            // Appends to the existing list rather than replacing it, so reading twice into one
-            // object doubles the login days.
+            // Replaces the list rather than appending to it, so reading twice into one object
+            // keeps only the login days read last.
             int loginDayCount = reader.ReadInt32();
+            loginDays = new List<DateTime>();
             for (int i = 0; i < loginDayCount; i++) {
                 DateTime day = reader.ReadDateTime();
                 loginDays.Add(day);
@@ -747,6 +748,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 return;
             }
             int groupCount = reader.ReadInt32();
+            aBGroups = new Dictionary<string, int>();
             for (int i = 0; i < groupCount; i++) {
                 string key = reader.ReadString();
                 int value = reader.ReadInt32();
@@ -756,6 +758,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 return;
             }
             int flagCount = reader.ReadInt32();
+            flags = new Dictionary<UserFlag, bool>();
             for (int i = 0; i < flagCount; i++) {
                 UserFlag key = (UserFlag)reader.ReadInt32();
                 bool value = reader.ReadBoolean();
@@ -765,6 +768,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 return;
             }
             int countCount = reader.ReadInt32();
+            counts = new Dictionary<UserCount, int>();
             for (int i = 0; i < countCount; i++) {
                 UserCount key = (UserCount)reader.ReadInt32();
                 int value = reader.ReadInt32();
@@ -774,6 +778,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 return;
             }
             int timeCount = reader.ReadInt32();
+            times = new Dictionary<UserTime, DateTime>();
             for (int i = 0; i < timeCount; i++) {
                 UserTime key = (UserTime)reader.ReadInt32();
                 DateTime value = reader.ReadDateTime();
@@ -783,6 +788,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 return;
             }
             int resourceCount = reader.ReadInt32();
+            resources = new Dictionary<ResourceType, double>();
             for (int i = 0; i < resourceCount; i++) {
                 ResourceType key = (ResourceType)reader.ReadInt32();
                 double value = reader.ReadDouble();
@@ -792,6 +798,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 return;
             }
             int purchaseCount = reader.ReadInt32();
+            productPurchases = new Dictionary<string, int>();
             for (int i = 0; i < purchaseCount; i++) {
                 string key = reader.ReadString();
                 int value = reader.ReadInt32();
