@@ -35,7 +35,7 @@ public class Action : GruntMessage
 
 	public bool Equals(Action o) {
 		// Any two instances are equal because there are no fields to compare.
-		return true;
+		return o != null;
 	}
 	public override int GetHashCode() { return StaticComparer.Hash(); }
 }

@@ -35,7 +35,7 @@ public class ActionGroup : GruntMessage
 
 	public bool Equals(ActionGroup o) {
 		// Any two instances are equal because there are no fields to compare.
-		return true;
+		return o != null;
 	}
 	public override int GetHashCode() { return StaticComparer.Hash(); }
 }

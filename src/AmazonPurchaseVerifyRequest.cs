@@ -256,9 +256,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// obj must not be null; its properties are read without a check.
+		/// A null obj gives false.
 		/// </summary>
 		public bool Equals(AmazonPurchaseVerifyRequest obj) {
+			if ((obj == null)) {
+				return false;
+			}
 			if ((obj.UserID.Equals(this.UserID) == false)) {
 				return false;
 			}

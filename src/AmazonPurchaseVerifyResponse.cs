@@ -114,9 +114,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// obj must not be null.
+		/// A null obj gives false.
 		/// </summary>
 		public bool Equals(AmazonPurchaseVerifyResponse obj) {
+			if ((obj == null)) {
+				return false;
+			}
 			if ((obj.PurchaseID.Equals(this.PurchaseID) == false)) {
 				return false;
 			}

@@ -148,9 +148,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// obj must not be null; all three strings have to match.
+		/// A null obj gives false; all three strings have to match.
 		/// </summary>
 		public bool Equals(ApplePurchaseError obj) {
+			if ((obj == null)) {
+				return false;
+			}
 			if ((obj.ProductId.Equals(this.ProductId) == false)) {
 				return false;
 			}

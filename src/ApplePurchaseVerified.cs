@@ -113,9 +113,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// obj must not be null.
+		/// A null obj gives false.
 		/// </summary>
 		public bool Equals(ApplePurchaseVerified obj) {
+			if ((obj == null)) {
+				return false;
+			}
 			if ((obj.ProductId.Equals(this.ProductId) == false)) {
 				return false;
 			}

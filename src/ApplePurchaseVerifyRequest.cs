@@ -149,9 +149,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// obj must not be null; receipt data is compared as an exact string match.
+		/// A null obj gives false; receipt data is compared as an exact string match.
 		/// </summary>
 		public bool Equals(ApplePurchaseVerifyRequest obj) {
+			if ((obj == null)) {
+				return false;
+			}
 			if ((obj.ProductId.Equals(this.ProductId) == false)) {
 				return false;
 			}

@@ -682,10 +682,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     	}
     	
     	/// <summary>
-    	/// Dictionaries and lists are compared through StaticComparer. A null o throws here.
+    	/// Dictionaries and lists are compared through StaticComparer. A null o gives false.
     	/// </summary>
     	public bool Equals(BasicEmpireData o)
     	{
+    		if(o == null)
+    		{
+    			return false;
+    		}
     		if(!StaticComparer.DictionaryEquals(o.Resources, Resources))
     		{
     			return false;

@@ -162,7 +162,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     	public bool Equals(BasicUserInfo o)
     	{
     		// Comparison goes field by field, and the first mismatch returns false. A null o
-    		// throws.
+    		// gives false.
+    		if(o == null)
+    		{
+    			return false;
+    		}
     		if(!o.ID.Equals(ID))
     		{
     			return false;

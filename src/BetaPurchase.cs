@@ -162,7 +162,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     	
     	public bool Equals(BetaPurchase o)
     	{
-    		// Strings are compared ordinally through string.Equals. A null o throws.
+    		// Strings are compared ordinally through string.Equals. A null o gives false.
+    		if(o == null)
+    		{
+    			return false;
+    		}
     		if(!o.ProductId.Equals(ProductId))
     		{
     			return false;

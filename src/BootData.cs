@@ -1329,6 +1329,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// </summary>
 		public bool Equals(BootData o)
 		{
+			if (o == null)
+			{
+				return false;
+			}
 			if (!o.ServerTime.Equals(ServerTime))
 			{
 				return false;

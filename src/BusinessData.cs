@@ -203,10 +203,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			return base.Equals(obj);
 		}
 		/// <summary>
-		/// A null argument throws here, since o is dereferenced without a check.
+		/// A null argument gives false.
 		/// </summary>
 		public bool Equals(BusinessData o)
 		{
+			if (o == null) {
+				return false;
+			}
 			if (!o.Count.Equals(Count)) {
 				return false;
 			}

@@ -176,10 +176,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		/// <summary>
 		/// Type and id are compared by value, and the map is compared by
-		/// StaticComparer.DictionaryEquals. A null argument throws.
+		/// StaticComparer.DictionaryEquals. A null argument gives false.
 		/// </summary>
 		public bool Equals(BusinessEmpireBootData o)
 		{
+			if (o == null) {
+				return false;
+			}
 			if (!o.EmpireId.Equals(EmpireId)) {
 				return false;
 			}

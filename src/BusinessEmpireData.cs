@@ -711,9 +711,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         /// <summary>
         /// Compares every serialized field in write order and returns false at the first
-        /// difference. It dereferences o without a null check.
+        /// difference. A null o gives false.
         /// </summary>
         public bool Equals(BusinessEmpireData o) {
+            if(o == null) {
+                return false;
+            }
             if(!o.EmpireId.Equals(EmpireId)) {
                 return false;
             }

@@ -233,6 +233,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		public bool Equals(BusinessEmpireSimpleEcon o)
 		{
 			
+			if(o == null) return false;
 			if(!o.Cash.Equals(Cash)) return false;
 			if(!o.CashSinceLastSession.Equals(CashSinceLastSession)) return false;
 			if(!o.CashLifetime.Equals(CashLifetime)) return false;

@@ -832,6 +832,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		public bool Equals(BusinessEmpires o)
 		{
 			
+			if(o == null) return false;
 			if(!o.Starter.Equals(Starter)) return false;
 				
 			return true;

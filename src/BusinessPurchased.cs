@@ -387,8 +387,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		/// Determines whether the specified GameServerNotifications.Messages.BusinessPurchased is equal to the current GameServerNotifications.Messages.BusinessPurchased.
 		public bool Equals(BusinessPurchased o) {
 
-			// The typed overload does not check o for null, so calling it directly with null
-			// throws NullReferenceException.
+			if(o == null) return false;
 			if(!o.Time.Equals(this.Time)) return false;
 			if(!o.EmpireType.Equals(this.EmpireType)) return false;
 			if(!o.BusinessType.Equals(this.BusinessType)) return false;

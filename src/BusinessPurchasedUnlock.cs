@@ -333,8 +333,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		/// Determines whether the specified GameServerNotifications.Messages.BusinessPurchasedUnlock is equal to the current GameServerNotifications.Messages.BusinessPurchasedUnlock.
 		public bool Equals(BusinessPurchasedUnlock o) {
 
-			// The typed overload throws if o is null, since it reads o's properties without a
-			// check.
+			if(o == null) return false;
 			if(!o.Time.Equals(this.Time)) return false;
 			if(!o.EmpireType.Equals(this.EmpireType)) return false;
 			if(!o.BusinessTypePurchased.Equals(this.BusinessTypePurchased)) return false;

@@ -197,6 +197,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		/// Determines whether the specified GameServerNotifications.Messages.BusinessResourceUpdate is equal to the current GameServerNotifications.Messages.BusinessResourceUpdate.
 		public bool Equals(BusinessResourceUpdate o) {
 
+			if(o == null) return false;
 			if(!o.EmpireType.Equals(this.EmpireType)) return false;
 			if(!o.ResourceType.Equals(this.ResourceType)) return false;
 			// Exact double comparison: 0.1 + 0.2 and 0.3 are not equal here.

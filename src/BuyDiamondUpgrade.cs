@@ -151,7 +151,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		/// Determines whether the specified GameServerNotifications.Messages.BuyDiamondUpgrade is equal to the current GameServerNotifications.Messages.BuyDiamondUpgrade.
 		public bool Equals(BuyDiamondUpgrade o) {
 
-			// Throws if o is null, since its properties are read without a check.
+			if(o == null) return false;
 			if(!o.EmpireType.Equals(this.EmpireType)) return false;
 			if(!o.UpgradeId.Equals(this.UpgradeId)) return false;
 			return true;

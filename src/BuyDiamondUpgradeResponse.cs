@@ -199,7 +199,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		/// Determines whether the specified GameServerNotifications.Messages.BuyDiamondUpgradeResponse is equal to the current GameServerNotifications.Messages.BuyDiamondUpgradeResponse.
 		public bool Equals(BuyDiamondUpgradeResponse o) {
 
-			// A null o throws here, because this overload has no null check.
+			if(o == null) return false;
 			if(!o.Success.Equals(this.Success)) return false;
 			if(!o.EmpireType.Equals(this.EmpireType)) return false;
 			if(!o.UpgradeId.Equals(this.UpgradeId)) return false;

@@ -128,10 +128,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         }
 
         /// <summary>
-        /// Passing null throws here, because o.Host is read with no null check.
+        /// Passing null gives false.
         /// </summary>
         public bool Equals(ChangeServer o)
         {
+            if(o == null) return false;
             if(!o.Host.Equals(Host)) return false;
 			if(!o.Port.Equals(Port)) return false;
 			if(!o.ContentLocation.Equals(ContentLocation)) return false;

@@ -99,10 +99,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         }
 
         /// <summary>
-        /// Passing null throws here. GetHashCode is built from these fields.
+        /// Passing null gives false. GetHashCode is built from these fields.
         /// </summary>
         public bool Equals(ClearAuthType o)
         {
+            if(o == null) return false;
             if(!o.UserID.Equals(UserID)) return false;
 			if(!o.AuthType.Equals(AuthType)) return false;
             return true;

@@ -1669,13 +1669,15 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		
 		/// <summary>
-		/// Expects a non-null argument; the object overload only routes non-null values here.
+		/// A null argument gives false.
 		/// Fields are compared in declaration order and the method returns false at the first
 		/// difference. The string comparisons are case-sensitive and ordinal. For the float fields,
 		/// float.Equals treats NaN as equal to NaN. Nested messages are compared through their own
 		/// Equals.
 		/// </summary>
 		public bool Equals(ClientInfo o) {
+			if (o == null)
+				return false;
 			if (!o.Language.Equals(this.Language))
 				return false;
 			if (!o.Platform.Equals(this.Platform))

@@ -510,6 +510,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(ClientSaveData o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!StaticComparer.ListEquals<StoredServerStat>(o.StoredServerStats, this.StoredServerStats))
 			{
 				return false;

@@ -393,6 +393,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(DiamondUpgrade o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Time.Equals(this.Time))
 			{
 				return false;

@@ -106,6 +106,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(DiamondsUpdate o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Delta.Equals(this.Delta))
 			{
 				return false;

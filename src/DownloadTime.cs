@@ -352,6 +352,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(DownloadTime o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.DeviceID.Equals(this.DeviceID))
 			{
 				return false;

@@ -234,6 +234,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(ErrorReport o)
 		{
+			if (o == null)
+				return false;
 			if (!o.DeviceID.Equals(this.DeviceID))
 				return false;
 			if (!o.Platform.Equals(this.Platform))

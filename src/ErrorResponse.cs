@@ -145,6 +145,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(ErrorResponse o)
 		{
+			if (o == null)
+				return false;
 			if (!o.ErrorMessage.Equals(this.ErrorMessage))
 				return false;
 			if (!o.ErrorType.Equals(this.ErrorType))

@@ -551,6 +551,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public bool Equals(ExistingUserInfos o)
 		{
+			if (o == null)
+				return false;
 			if (!StaticComparer.ListEquals(o.UserInfo, this.UserInfo))
 				return false;
 			if (!o.UniqueUsers.Equals(this.UniqueUsers))

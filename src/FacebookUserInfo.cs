@@ -318,10 +318,12 @@ public class FacebookUserInfo : GruntMessage {
 	}
 
 	/// <summary>
-	/// Throws if o is null, because the null check happens only in the object overload. Strings
-	/// compare ordinally, so "a" and "A" are different.
+	/// A null o gives false. Strings compare ordinally, so "a" and "A" are different.
 	/// </summary>
 	public bool Equals( FacebookUserInfo o ) {
+		if(o == null) {
+			return false;
+		}
 		if( !o.FacebookID.Equals( FacebookID )) {
 			return false;
 		}

@@ -142,9 +142,12 @@ public class GameCenterUserInfo : GruntMessage {
 	}
 
 	/// <summary>
-	/// Throws on a null argument. Every field must match, with strings compared ordinally.
+	/// A null argument gives false. Every field must match, with strings compared ordinally.
 	/// </summary>
 	public bool Equals( GameCenterUserInfo o ) {
+		if(o == null) {
+			return false;
+		}
 		if( !o.GameCenterID.Equals( GameCenterID )) {
 			return false;
 		}

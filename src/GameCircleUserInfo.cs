@@ -118,9 +118,12 @@ public class GameCircleUserInfo : GruntMessage {
 	}
 
 	/// <summary>
-	/// A null argument throws here. The object overload filters out nulls before calling this.
+	/// A null argument gives false.
 	/// </summary>
 	public bool Equals( GameCircleUserInfo o ) {
+		if(o == null) {
+			return false;
+		}
 		if( !o.GameCircleID.Equals( GameCircleID )) {
 			return false;
 		}

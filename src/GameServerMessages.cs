@@ -67,7 +67,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(SetLanguage o)
 		{
-			return o.Language.Equals(this.Language);
+			return o != null && o.Language.Equals(this.Language);
 		}
 		public override int GetHashCode()
 		{
@@ -138,7 +138,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(SetPlayerName o)
 		{
-			return o.Name.Equals(this.Name);
+			return o != null && o.Name.Equals(this.Name);
 		}
 		public override int GetHashCode()
 		{
@@ -267,7 +267,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(SettingsSync o)
 		{
-			return StaticComparer.DictionaryEquals<string, int>(o.Settings, this.Settings);
+			return o != null && StaticComparer.DictionaryEquals<string, int>(o.Settings, this.Settings);
 		}
 		public override int GetHashCode()
 		{
@@ -370,7 +370,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(StatDoubleParam o)
 		{
-			return o.StatParamType.Equals(this.StatParamType) && o.StatValue.Equals(this.StatValue);
+			return o != null && o.StatParamType.Equals(this.StatParamType) && o.StatValue.Equals(this.StatValue);
 		}
 		public override int GetHashCode()
 		{
@@ -473,7 +473,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(StatIntParam o)
 		{
-			return o.StatParamType.Equals(this.StatParamType) && o.StatValue.Equals(this.StatValue);
+			return o != null && o.StatParamType.Equals(this.StatParamType) && o.StatValue.Equals(this.StatValue);
 		}
 		public override int GetHashCode()
 		{
@@ -576,7 +576,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(StatStringParam o)
 		{
-			return o.StatParamType.Equals(this.StatParamType) && o.StatValue.Equals(this.StatValue);
+			return o != null && o.StatParamType.Equals(this.StatParamType) && o.StatValue.Equals(this.StatValue);
 		}
 		public override int GetHashCode()
 		{
@@ -988,7 +988,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(StoredServerStat o)
 		{
-			return o.StatType.Equals(this.StatType) && o.Time.Equals(this.Time) && StaticComparer.ListEquals<StatStringParam>(o.StringArgs, this.StringArgs) && StaticComparer.ListEquals<StatIntParam>(o.IntArgs, this.IntArgs) && StaticComparer.ListEquals<StatDoubleParam>(o.DoubleArgs, this.DoubleArgs);
+			return o != null && o.StatType.Equals(this.StatType) && o.Time.Equals(this.Time) && StaticComparer.ListEquals<StatStringParam>(o.StringArgs, this.StringArgs) && StaticComparer.ListEquals<StatIntParam>(o.IntArgs, this.IntArgs) && StaticComparer.ListEquals<StatDoubleParam>(o.DoubleArgs, this.DoubleArgs);
 		}
 		public override int GetHashCode()
 		{
@@ -1030,7 +1030,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(SuccessResponse o)
 		{
-			return true;
+			return o != null;
 		}
 		public override int GetHashCode()
 		{

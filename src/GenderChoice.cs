@@ -118,9 +118,12 @@ public class GenderChoice : GruntMessage {
 	}
 
 	/// <summary>
-	/// Throws on null. All three fields must match.
+	/// Null gives false. All three fields must match.
 	/// </summary>
 	public bool Equals( GenderChoice o ) {
+		if(o == null) {
+			return false;
+		}
 		if( !o.Time.Equals( Time )) {
 			return false;
 		}

@@ -258,6 +258,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(GeneralUpgrade o)
 		{
+			if(o == null) { return false; }
 			if(!o.Time.Equals(Time)) { return false; }
 			if(!o.EmpireType.Equals(EmpireType)) { return false; }
 			if(!o.BusinessType.Equals(BusinessType)) { return false; }

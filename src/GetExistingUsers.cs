@@ -255,6 +255,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(GetExistingUsers o)
 		{
+			if(o == null) { return false; }
 			if(!o.PrivateLoginInfo.Equals(PrivateLoginInfo)) { return false; }
 			if(!StaticComparer.ListEquals(o.Emails, Emails)) { return false; }
 			return true;

@@ -432,6 +432,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		public bool Equals(GooglePlusUserInfo o)
 		{
+			if(o == null) { return false; }
 			if(!o.GooglePlusID.Equals(GooglePlusID)) { return false; }
 			if(!o.FirstName.Equals(FirstName)) { return false; }
 			if(!o.Hometown.Equals(Hometown)) { return false; }

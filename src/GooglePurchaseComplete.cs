@@ -81,6 +81,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public bool Equals(GooglePurchaseComplete o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.PurchaseData.Equals(this.PurchaseData) != true)) {
                 return false;
             }

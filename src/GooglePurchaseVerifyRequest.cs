@@ -238,10 +238,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Compares every field, including Success. The argument must not be null; the object
-        /// overload only calls this after a successful cast.
+        /// Compares every field, including Success. A null argument gives false.
         /// </summary>
         public bool Equals(GooglePurchaseVerifyRequest o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.Signature.Equals(this.Signature) != true)) {
                 return false;
             }

@@ -141,10 +141,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// The argument must not be null. String fields are never null because the setters and
+        /// A null argument gives false. String fields are never null because the setters and
         /// defaults use empty strings.
         /// </summary>
         public bool Equals(GooglePurchaseVerifyResponse o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.ProductID.Equals(this.ProductID) != true)) {
                 return false;
             }

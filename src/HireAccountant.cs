@@ -204,10 +204,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Cost uses double.Equals, so NaN equals NaN here while 0.0 and -0.0 are also equal. The
-        /// argument must not be null.
+        /// Cost uses double.Equals, so NaN equals NaN here while 0.0 and -0.0 are also equal. A null
+        /// argument gives false.
         /// </summary>
         public bool Equals(HireAccountant o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.Time.Equals(this.Time) != true)) {
                 return false;
             }

@@ -202,9 +202,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Cost is compared with double.Equals, so NaN matches NaN. The argument must not be null.
+        /// Cost is compared with double.Equals, so NaN matches NaN. A null argument gives false.
         /// </summary>
         public bool Equals(HireDiscounter o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.Time.Equals(this.Time) != true)) {
                 return false;
             }

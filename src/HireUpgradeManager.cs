@@ -170,6 +170,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(HireUpgradeManager o)
 		{
+			if (o == null) return false;
 			if (!o.Time.Equals(Time)) return false;
 			if (!o.EmpireType.Equals(EmpireType)) return false;
 			if (!o.SpecialManagerType.Equals(SpecialManagerType)) return false;

@@ -120,6 +120,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(IAPProduct o)
 		{
+			if (o == null) return false;
 			if (!o.ProductID.Equals(ProductID)) return false;
 			if (!o.BaseDiamonds.Equals(BaseDiamonds)) return false;
 			if (!o.BonusDiamonds.Equals(BonusDiamonds)) return false;

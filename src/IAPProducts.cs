@@ -159,6 +159,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(IAPProducts o)
 		{
+			if (o == null) return false;
 			if (!StaticComparer.ListEquals(o.Products, Products)) return false;
 			return true;
 		}

@@ -120,6 +120,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(InGameNotification o)
 		{
+			if (o == null) return false;
 			if (!o.Type.Equals(Type)) return false;
 			if (!o.DisplayText.Equals(DisplayText)) return false;
 			if (!o.Duration.Equals(Duration)) return false;

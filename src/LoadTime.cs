@@ -306,9 +306,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Compares field by field. A null argument throws, because its members are dereferenced.
+        /// Compares field by field. A null argument gives false.
         /// </summary>
         public bool Equals(LoadTime o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.DeviceID.Equals(this.DeviceID) == false)) {
                 return false;
             }

@@ -205,6 +205,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public bool Equals(LoginEcon o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.Time.Equals(this.Time) == false)) {
                 return false;
             }

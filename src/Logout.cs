@@ -117,9 +117,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// A null argument throws, because its members are dereferenced.
+        /// A null argument gives false.
         /// </summary>
         public bool Equals(Logout o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.Inactive.Equals(this.Inactive) == false)) {
                 return false;
             }

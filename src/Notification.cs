@@ -84,6 +84,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public bool Equals(Notification o) {
+            if ((o == null)) {
+                return false;
+            }
             if ((o.DisplayString.Equals(this.DisplayString) == false)) {
                 return false;
             }

@@ -236,11 +236,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Throws if o is null. SlowFrameRatio uses Single.Equals, so NaN counts as equal to NaN.
+		/// A null o gives false. SlowFrameRatio uses Single.Equals, so NaN counts as equal to NaN.
 		/// </summary>
 		public bool Equals(PerfReport o)
 		{
 
+			if (o == null) return false;
 			if (!o.ReportNumber.Equals(this.ReportNumber)) return false;
 
 			if (!o.MeasurementName.Equals(this.MeasurementName)) return false;

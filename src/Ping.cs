@@ -98,11 +98,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Throws if o is null. Both values are compared exactly.
+		/// A null o gives false. Both values are compared exactly.
 		/// </summary>
 		public bool Equals(Ping o)
 		{
 
+			if (o == null) return false;
 			if (!o.Timestamp.Equals(this.Timestamp)) return false;
 
 			if (!o.ServerDelay.Equals(this.ServerDelay)) return false;

@@ -174,12 +174,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Throws if o is null. SeedsGained is compared with Double.Equals, which treats NaN as
+		/// A null o gives false. SeedsGained is compared with Double.Equals, which treats NaN as
 		/// equal to NaN and requires an exact match otherwise.
 		/// </summary>
 		public bool Equals(Prestige o)
 		{
 
+			if (o == null) return false;
 			if (!o.Time.Equals(this.Time)) return false;
 
 			if (!o.EmpireType.Equals(this.EmpireType)) return false;

@@ -278,11 +278,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Throws if o is null. The strings are compared ordinally and are case-sensitive.
+		/// A null o gives false. The strings are compared ordinally and are case-sensitive.
 		/// </summary>
 		public bool Equals(PrivateUserInfo o)
 		{
 
+			if (o == null) return false;
 			if (!o.Email.Equals(this.Email)) return false;
 
 			if (!o.FacebookID.Equals(this.FacebookID)) return false;

@@ -47,7 +47,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		public bool Equals(ReconnectionComplete o)
 		{
 
-			return true;
+			return o != null;
 		}
 		public override int GetHashCode()
 		{

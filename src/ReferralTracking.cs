@@ -85,6 +85,7 @@ public class ReferralTracking : GruntMessage
 	}
 
 	public bool Equals(ReferralTracking o) {
+		if (o == null) { return false; }
 		if (!o.ReferalData.Equals(ReferalData)) { return false; }
 		if (!o.DeviceID.Equals(DeviceID)) { return false; }
 		return true;

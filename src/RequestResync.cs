@@ -59,6 +59,7 @@ public class RequestResync : GruntMessage
 	}
 
 	public bool Equals(RequestResync o) {
+		if (o == null) { return false; }
 		if (!o.RequestNum.Equals(RequestNum)) { return false; }
 		return true;
 	}

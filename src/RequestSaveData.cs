@@ -35,7 +35,7 @@ public class RequestSaveData : GruntMessage
 
 	public bool Equals(RequestSaveData o) {
 		// Any two instances are equal because there are no fields to compare.
-		return true;
+		return o != null;
 	}
 	public override int GetHashCode() { return StaticComparer.Hash(); }
 }

@@ -81,6 +81,7 @@ public class ResourceUpdate : GruntMessage
 	}
 
 	public bool Equals(ResourceUpdate o) {
+		if (o == null) { return false; }
 		if (!o.ResourceType.Equals(this.ResourceType)) { return false; }
 		// double.Equals treats NaN as equal to NaN, so two NaN deltas compare equal.
 		if (!o.Delta.Equals(Delta)) { return false; }

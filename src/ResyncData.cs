@@ -115,6 +115,7 @@ public class ResyncData : GruntMessage
 	/// All three fields must match; RequestNum pairs this reply with its RequestResync.
 	/// </summary>
 	public bool Equals(ResyncData o) {
+		if (o == null) { return false; }
 		if (!o.Diamonds.Equals(Diamonds)) { return false; }
 		if (!o.ShowDialog.Equals(ShowDialog)) { return false; }
 		if (!o.RequestNum.Equals(RequestNum)) { return false; }

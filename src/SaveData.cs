@@ -1277,6 +1277,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 
 		public bool Equals(SaveData o) {
+			if (o == null) {
+				return false;
+			}
 			if (!o.UserInfo.Equals(UserInfo)) {
 				return false;
 			}

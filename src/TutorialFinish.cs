@@ -134,6 +134,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(TutorialFinish o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Time.Equals(Time))
 			{
 				return false;

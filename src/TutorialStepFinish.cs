@@ -214,10 +214,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 		
 		/// <summary>
-		/// Assumes o is non-null; the object overload only calls this after a successful cast.
+		/// A null o gives false.
 		/// </summary>
 		public bool Equals(TutorialStepFinish o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Time.Equals(Time))
 			{
 				return false;

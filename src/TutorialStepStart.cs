@@ -210,6 +210,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(TutorialStepStart o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Time.Equals(Time))
 			{
 				return false;

@@ -217,6 +217,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// </summary>
 		public bool Equals(UpdateClient o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Message.Equals(Message))
 			{
 				return false;

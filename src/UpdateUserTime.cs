@@ -134,6 +134,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		
 		public bool Equals(UpdateUserTime o)
 		{
+			if(o == null)
+			{
+				return false;
+			}
 			if(!o.Type.Equals(Type))
 			{
 				return false;

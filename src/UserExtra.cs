@@ -1036,11 +1036,15 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         }
 
 		/// <summary>
-		/// Throws NullReferenceException when o is null, because o.Settings is read at once. It
-		/// compares every field the writers send, with collections compared through StaticComparer.
+		/// A null o gives false. Otherwise it compares every field the writers send, with
+		/// collections compared through StaticComparer.
 		/// </summary>
 		public bool Equals(UserExtra o)
 		{
+            if (o == null)
+            {
+                return false;
+            }
             if (!StaticComparer.DictionaryEquals(o.Settings, Settings))
             {
                 return false;

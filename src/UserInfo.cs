@@ -247,6 +247,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		public bool Equals(UserInfo o) {
 			// Compares by content. Two messages with equal fields are equal even when they are
 			// different instances.
+			if(o == null) return false;
 			if(!o.BasicInfo.Equals(BasicInfo)) return false;
 			if(!o.Diamonds.Equals(Diamonds)) return false;
 			if(!o.CreationTime.Equals(CreationTime)) return false;

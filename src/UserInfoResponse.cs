@@ -391,6 +391,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// own Equals.
 		/// </summary>
 		public bool Equals(UserInfoResponse o) {
+			if(o == null) return false;
 			if(!o.Info.Equals(Info)) return false;
 			if(!o.AuthType.Equals(this.AuthType)) return false;
 			if(!o.Level.Equals(Level)) return false;

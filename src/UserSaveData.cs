@@ -1004,6 +1004,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         /// </summary>
         public bool Equals(UserSaveData o)
         {
+            if (o == null) return false;
             if (!o.Extra.Equals(this.Extra)) return false;
             if (!o.Info.Equals(this.Info)) return false;
             return true;
