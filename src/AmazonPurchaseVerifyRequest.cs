@@ -35,60 +35,60 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		
 		/// <summary>
 		/// Tagged read: each field is taken only while the group has data and ShouldReadNext
-		/// answers Use; Yield stops reading, and any other answer leaves the field at its current
+		/// answers READ; SKIP stops reading, and any other answer leaves the field at its current
 		/// value and goes on to the next one.
 		/// </summary>
 		public override void InnerRead(GruntReader reader) {
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.userID = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.productID = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.purchaseToken = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.packageName = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.purchaseID = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
-				// For the last field every answer other than Use ends the read, because no field
+				// For the last field every answer other than READ ends the read, because no field
 				// follows it.
 				ReadAction tagActionEntryPoint = this.ShouldReadNext(16, reader);
-				if ((tagActionEntryPoint != ReadAction.Use)) {
+				if ((tagActionEntryPoint != ReadAction.READ)) {
 					return;
 				}
 				this.entryPoint = reader.ReadString();

@@ -21,24 +21,24 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// Same tagged scheme as the request: Yield stops, and any answer other than Use skips the
+		/// Same tagged scheme as the request: SKIP stops, and any answer other than READ skips the
 		/// purchase ID.
 		/// </summary>
 		public override void InnerRead(GruntReader reader) {
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.purchaseID = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
-				// success stays false unless the tag answers Use, so an absent flag reads as
+				// success stays false unless the tag answers READ, so an absent flag reads as
 				// failure.
 				ReadAction tagActionSuccess = this.ShouldReadNext(16, reader);
-				if ((tagActionSuccess != ReadAction.Use)) {
+				if ((tagActionSuccess != ReadAction.READ)) {
 					return;
 				}
 				this.success = reader.ReadBoolean();

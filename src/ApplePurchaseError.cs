@@ -24,32 +24,32 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// Tagged read; Yield stops early and any answer other than Use leaves that field as "".
+		/// Tagged read; SKIP stops early and any answer other than READ leaves that field as "".
 		/// </summary>
 		public override void InnerRead(GruntReader reader) {
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.productId = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.transactionId = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
-				// Last field: any answer other than Use ends the read without touching
+				// Last field: any answer other than READ ends the read without touching
 				// errorMessage.
 				ReadAction tagActionErrorMessage = this.ShouldReadNext(16, reader);
-				if ((tagActionErrorMessage != ReadAction.Use)) {
+				if ((tagActionErrorMessage != ReadAction.READ)) {
 					return;
 				}
 				this.errorMessage = reader.ReadString();

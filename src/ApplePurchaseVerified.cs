@@ -21,23 +21,23 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// Tagged read of two strings; Yield stops, and any answer other than Use skips productId.
+		/// Tagged read of two strings; SKIP stops, and any answer other than READ skips productId.
 		/// </summary>
 		public override void InnerRead(GruntReader reader) {
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.productId = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
-				// transactionId is set only on Use; otherwise it stays "" or the value it had
+				// transactionId is set only on READ; otherwise it stays "" or the value it had
 				// before.
 				ReadAction tagActionTransactionId = this.ShouldReadNext(16, reader);
-				if ((tagActionTransactionId != ReadAction.Use)) {
+				if ((tagActionTransactionId != ReadAction.READ)) {
 					return;
 				}
 				this.transactionId = reader.ReadString();

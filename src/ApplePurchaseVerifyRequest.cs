@@ -24,32 +24,32 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		}
 		
 		/// <summary>
-		/// Tagged read: Yield stops, any answer other than Use skips a field and leaves it "", and
-		/// Use reads it.
+		/// Tagged read: SKIP stops, any answer other than READ skips a field and leaves it "", and
+		/// READ reads it.
 		/// </summary>
 		public override void InnerRead(GruntReader reader) {
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.productId = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (this.ShouldReadNext(16, reader)) {
-					case ReadAction.Use:
+					case ReadAction.READ:
 						this.transactionId = reader.ReadString();
 						break;
-					case ReadAction.Yield:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
-				// receiptData comes last, so any answer other than Use simply ends the read.
+				// receiptData comes last, so any answer other than READ simply ends the read.
 				ReadAction tagActionReceiptData = this.ShouldReadNext(16, reader);
-				if ((tagActionReceiptData != ReadAction.Use)) {
+				if ((tagActionReceiptData != ReadAction.READ)) {
 					return;
 				}
 				this.receiptData = reader.ReadString();

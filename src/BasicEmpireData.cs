@@ -40,12 +40,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		if(reader.DataLeftInGroup())
     		{
     			// Each section is read only while the group has data left, so a shorter stream
-    			// leaves the later fields at their defaults. ReadAction.Break stops the whole
+    			// leaves the later fields at their defaults. ReadAction.SKIP stops the whole
     			// read; any other action skips this field and moves on.
     			action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					resources = new Dictionary<BusinessResourceType,double>();
     					
     					// The dictionary is stored as one count, then every key, then every value
@@ -89,7 +89,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     					counter++;
     	
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
@@ -99,7 +99,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     			action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					businesses = new Dictionary<BusinessType,BusinessData>();
     					
     					List<int> sizesList = new List<int>();
@@ -137,7 +137,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						action = ShouldReadNext(16, reader);
     						switch(action)
     						{
-    							case ReadAction.Read:
+    							case ReadAction.READ:
     								counter=0;
     								foreach(BusinessData tempVal in innerValues[counter])
     								{
@@ -145,7 +145,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     								}
     								counter++;
     								break;
-    							case ReadAction.Break:
+    							case ReadAction.SKIP:
     								// Returning here skips ExitGroup and the key/value pairing, so
     								// businesses is left empty for the rest of the message.
     								return;
@@ -156,7 +156,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						action = ShouldReadNext(16, reader);
     						switch(action)
     						{
-    							case ReadAction.Read:
+    							case ReadAction.READ:
     								counter=0;
     								foreach(BusinessData tempVal in innerValues[counter])
     								{
@@ -164,7 +164,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     								}
     								counter++;
     								break;
-    							case ReadAction.Break:
+    							case ReadAction.SKIP:
     								return;
     						}
     					}
@@ -173,7 +173,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						action = ShouldReadNext(16, reader);
     						switch(action)
     						{
-    							case ReadAction.Read:
+    							case ReadAction.READ:
     								counter=0;
     								foreach(BusinessData tempVal in innerValues[counter])
     								{
@@ -181,7 +181,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     								}
     								counter++;
     								break;
-    							case ReadAction.Break:
+    							case ReadAction.SKIP:
     								return;
     						}
     					}
@@ -190,7 +190,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						action = ShouldReadNext(16, reader);
     						switch(action)
     						{
-    							case ReadAction.Read:
+    							case ReadAction.READ:
     								counter=0;
     								foreach(BusinessData tempVal in innerValues[counter])
     								{
@@ -198,7 +198,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     								}
     								counter++;
     								break;
-    							case ReadAction.Break:
+    							case ReadAction.SKIP:
     								return;
     						}
     					}
@@ -207,7 +207,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						action = ShouldReadNext(16, reader);
     						switch(action)
     						{
-    							case ReadAction.Read:
+    							case ReadAction.READ:
     								counter=0;
     								foreach(BusinessData tempVal in innerValues[counter])
     								{
@@ -215,7 +215,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     								}
     								counter++;
     								break;
-    							case ReadAction.Break:
+    							case ReadAction.SKIP:
     								return;
     						}
     					}
@@ -224,7 +224,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						action = ShouldReadNext(16, reader);
     						switch(action)
     						{
-    							case ReadAction.Read:
+    							case ReadAction.READ:
     								counter=0;
     								foreach(BusinessData tempVal in innerValues[counter])
     								{
@@ -232,7 +232,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     								}
     								counter++;
     								break;
-    							case ReadAction.Break:
+    							case ReadAction.SKIP:
     								return;
     						}
     					}
@@ -249,7 +249,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     					counter++;
     	
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
@@ -259,7 +259,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     			action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					specialManagers = new Dictionary<SpecialManagerType,bool>();
     					
     					List<int> sizesList = new List<int>();
@@ -297,7 +297,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     					counter++;
     	
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
@@ -307,7 +307,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     			action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					int listSize = reader.ReadInt32();
     					cashUpgrades = new List<int>();
     					
@@ -317,7 +317,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     						cashUpgrades.Add(tempVal);
     					}
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
@@ -325,8 +325,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     		if(reader.DataLeftInGroup())
     		{
     			action = ShouldReadNext(16, reader);
-    			// This is the last field, so any action other than Read simply ends the read.
-    			if(action != ReadAction.Read)
+    			// This is the last field, so any action other than READ simply ends the read.
+    			if(action != ReadAction.READ)
     				return;
     
     			int listSize = reader.ReadInt32();

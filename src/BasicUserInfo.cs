@@ -32,15 +32,15 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     	{
     		if(reader.DataLeftInGroup())
     		{
-    			// Fields are read in the order id, name, last active. A Break return leaves the
+    			// Fields are read in the order id, name, last active. A SKIP return leaves the
     			// remaining fields at their defaults.
     			ReadAction action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					iD = reader.ReadInt64();
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
@@ -49,17 +49,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     			ReadAction action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					name = reader.ReadString();
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
     		if(reader.DataLeftInGroup())
     		{
     			ReadAction action = ShouldReadNext(16, reader);
-    			if(action != ReadAction.Read)
+    			if(action != ReadAction.READ)
     				return;
     
     			userLastActive = reader.ReadInt64();

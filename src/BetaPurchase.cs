@@ -37,10 +37,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     			ReadAction action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					productId = reader.ReadString();
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
@@ -49,17 +49,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
     			ReadAction action = ShouldReadNext(16, reader);
     			switch(action)
     			{
-    				case ReadAction.Read:
+    				case ReadAction.READ:
     					entryPoint = reader.ReadString();
     					break;
-    				case ReadAction.Break:
+    				case ReadAction.SKIP:
     					return;
     			}
     		}
     		if(reader.DataLeftInGroup())
     		{
     			ReadAction action = ShouldReadNext(16, reader);
-    			if(action != ReadAction.Read)
+    			if(action != ReadAction.READ)
     				return;
     
     			purchaseID = reader.ReadString();

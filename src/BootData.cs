@@ -38,10 +38,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						serverTime = reader.ReadInt64();
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -49,10 +49,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						updateAvailable = reader.ReadBoolean();
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -60,10 +60,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						diamonds = reader.ReadInt32();
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -71,10 +71,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						loginEvent = reader.ReadString();
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -82,14 +82,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						reader.EnterGroup();
 						iAPProducts = new IAPProducts();
 						if (reader.DataLeftInGroup())
 						{
 							switch (ShouldReadNext(16, reader))
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									reader.EnterGroup();
 									int iAPProductsCount = reader.ReadInt32();
 									iAPProducts.Products = new List<IAPProduct>(iAPProductsCount);
@@ -102,13 +102,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												foreach (IAPProduct innerProducts0 in iAPProducts.Products)
 												{
 													innerProducts0.ProductID = reader.ReadString();
 												}
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -116,13 +116,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												foreach (IAPProduct innerProducts0 in iAPProducts.Products)
 												{
 													innerProducts0.BaseDiamonds = reader.ReadInt32();
 												}
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -130,25 +130,25 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												foreach (IAPProduct innerProducts0 in iAPProducts.Products)
 												{
 													innerProducts0.BonusDiamonds = reader.ReadInt32();
 												}
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
 									reader.ExitGroup();
 									break;
-								case ReadAction.Stop:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
 						reader.ExitGroup();
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -156,7 +156,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						List<int> businessEmpireBootDataCount = new List<int>();
 						businessEmpireBootData = new Dictionary<EmpireType, BusinessEmpireBootData>();
 						businessEmpireBootDataCount.Add(reader.ReadInt32());
@@ -183,7 +183,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch (ShouldReadNext(16, reader))
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									businessEmpireBootDataCounter = 0;
 									foreach (BusinessEmpireBootData index0 in businessEmpireBootDataValues[businessEmpireBootDataCounter])
 									{
@@ -191,7 +191,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									}
 									businessEmpireBootDataCounter++;
 									break;
-								case ReadAction.Stop:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -199,7 +199,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch (ShouldReadNext(16, reader))
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									businessEmpireBootDataCounter = 0;
 									foreach (BusinessEmpireBootData index0 in businessEmpireBootDataValues[businessEmpireBootDataCounter])
 									{
@@ -207,7 +207,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									}
 									businessEmpireBootDataCounter++;
 									break;
-								case ReadAction.Stop:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -215,7 +215,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch (ShouldReadNext(16, reader))
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									List<int> businessEmpireBootData_DiamondUpgradesBoughtCount = new List<int>();
 									businessEmpireBootDataCounter = 0;
 									foreach (BusinessEmpireBootData index0 in businessEmpireBootDataValues[businessEmpireBootDataCounter])
@@ -266,7 +266,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									}
 									businessEmpireBootDataCounter++;
 									break;
-								case ReadAction.Stop:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -280,7 +280,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						}
 						businessEmpireBootDataCounter++;
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -288,10 +288,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						newUser = reader.ReadBoolean();
 						break;
-					case ReadAction.Stop:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -299,21 +299,21 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						reader.EnterGroup();
 						userData = new UserSaveData();
 						if (reader.DataLeftInGroup())
 						{
 							switch (ShouldReadNext(16, reader))
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									reader.EnterGroup();
 									userData.Extra = new UserExtra();
 									if (reader.DataLeftInGroup())
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_SettingsCount = new List<int>();
 												userData.Extra.Settings = new Dictionary<string, int>();
 												userData_Extra_SettingsCount.Add(reader.ReadInt32());
@@ -344,7 +344,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_SettingsCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -352,10 +352,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.LastLogout = reader.ReadDateTime();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -363,10 +363,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.Admin = reader.ReadBoolean();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -374,10 +374,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.Language = reader.ReadString();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -385,10 +385,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.AppReviewStatus = (AppReviewStatus)reader.ReadInt32();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -396,10 +396,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.FacebookName = reader.ReadString();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -407,10 +407,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.GooglePlusName = reader.ReadString();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -418,10 +418,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.GameCenterName = reader.ReadString();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -429,10 +429,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.GameCircleName = reader.ReadString();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -440,7 +440,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												int userData_Extra_LoginDaysCount = reader.ReadInt32();
 												userData.Extra.LoginDays = new List<DateTime>(userData_Extra_LoginDaysCount);
 												for (int i = 0; i < userData_Extra_LoginDaysCount; i++)
@@ -449,7 +449,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													userData.Extra.LoginDays.Add(userData_Extra_LoginDays0);
 												}
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -457,10 +457,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.Country = reader.ReadString();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -468,10 +468,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.TimeZoneOffset = reader.ReadInt32();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -479,7 +479,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_ABGroupsCount = new List<int>();
 												userData.Extra.ABGroups = new Dictionary<string, int>();
 												userData_Extra_ABGroupsCount.Add(reader.ReadInt32());
@@ -510,7 +510,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_ABGroupsCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -518,7 +518,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_FlagsCount = new List<int>();
 												userData.Extra.Flags = new Dictionary<UserFlag, bool>();
 												userData_Extra_FlagsCount.Add(reader.ReadInt32());
@@ -549,7 +549,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_FlagsCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -557,7 +557,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_CountsCount = new List<int>();
 												userData.Extra.Counts = new Dictionary<UserCount, int>();
 												userData_Extra_CountsCount.Add(reader.ReadInt32());
@@ -588,7 +588,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_CountsCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -596,7 +596,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_TimesCount = new List<int>();
 												userData.Extra.Times = new Dictionary<UserTime, DateTime>();
 												userData_Extra_TimesCount.Add(reader.ReadInt32());
@@ -627,7 +627,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_TimesCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -635,7 +635,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_ResourcesCount = new List<int>();
 												userData.Extra.Resources = new Dictionary<ResourceType, double>();
 												userData_Extra_ResourcesCount.Add(reader.ReadInt32());
@@ -666,7 +666,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_ResourcesCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -674,7 +674,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												List<int> userData_Extra_ProductPurchasesCount = new List<int>();
 												userData.Extra.ProductPurchases = new Dictionary<string, int>();
 												userData_Extra_ProductPurchasesCount.Add(reader.ReadInt32());
@@ -705,7 +705,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												}
 												userData_Extra_ProductPurchasesCounter++;
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -713,10 +713,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.Gender = (Gender)reader.ReadInt32();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -724,16 +724,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Extra.MainTutorialStep = (MainTutorialStep)reader.ReadInt32();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
 									reader.ExitGroup();
 									break;
-								case ReadAction.Stop:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -741,24 +741,24 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch (ShouldReadNext(16, reader))
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									reader.EnterGroup();
 									userData.Info = new UserInfo();
 									if (reader.DataLeftInGroup())
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												reader.EnterGroup();
 												userData.Info.BasicInfo = new BasicUserInfo();
 												if (reader.DataLeftInGroup())
 												{
 													switch (ShouldReadNext(16, reader))
 													{
-														case ReadAction.Read:
+														case ReadAction.READ:
 															userData.Info.BasicInfo.ID = reader.ReadInt64();
 															break;
-														case ReadAction.Stop:
+														case ReadAction.SKIP:
 															return;
 													}
 												}
@@ -766,10 +766,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												{
 													switch (ShouldReadNext(16, reader))
 													{
-														case ReadAction.Read:
+														case ReadAction.READ:
 															userData.Info.BasicInfo.Name = reader.ReadString();
 															break;
-														case ReadAction.Stop:
+														case ReadAction.SKIP:
 															return;
 													}
 												}
@@ -777,16 +777,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 												{
 													switch (ShouldReadNext(16, reader))
 													{
-														case ReadAction.Read:
+														case ReadAction.READ:
 															userData.Info.BasicInfo.UserLastActive = reader.ReadInt64();
 															break;
-														case ReadAction.Stop:
+														case ReadAction.SKIP:
 															return;
 													}
 												}
 												reader.ExitGroup();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -794,10 +794,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Info.Diamonds = reader.ReadInt32();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -805,10 +805,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Info.CreationTime = reader.ReadDateTime();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -816,16 +816,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									{
 										switch (ShouldReadNext(16, reader))
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												userData.Info.LastLoginTime = reader.ReadDateTime();
 												break;
-											case ReadAction.Stop:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
 									reader.ExitGroup();
 									break;
-								case ReadAction.Stop:
+								case ReadAction.SKIP:
 									return;
 							}
 						}

@@ -42,54 +42,54 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				// Tag 16 must match the byte WriteData puts before every field. An end-of-object
 				// result stops reading early.
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						count = reader.ReadInt32();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						freeCount = reader.ReadInt32();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						lastActivated = reader.ReadDateTime();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						hasManager = reader.ReadBoolean();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						hasAccountant = reader.ReadBoolean();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
-			// On the last field, any action other than ReadData ends the read, because nothing
+			// On the last field, any action other than READ ends the read, because nothing
 			// follows it.
 			if (reader.DataLeftInGroup()) {
 				ReadAction action = ShouldReadNext(16, reader);
-				if (action != ReadAction.ReadData) {
+				if (action != ReadAction.READ) {
 					return;
 				}
 				hasDiscounter = reader.ReadBoolean();

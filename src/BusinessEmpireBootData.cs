@@ -35,27 +35,27 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			if (reader.DataLeftInGroup()) {
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						empireId = reader.ReadInt64();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				switch (ShouldReadNext(16, reader)) {
-					case ReadAction.ReadData:
+					case ReadAction.READ:
 						// The int is cast without a range check, so unknown numbers become
 						// EmpireType values that have no name.
 						type = (EmpireType)reader.ReadInt32();
 						break;
-					case ReadAction.ReadEndOfObject:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				ReadAction action = ShouldReadNext(16, reader);
-				if (action != ReadAction.ReadData) {
+				if (action != ReadAction.READ) {
 					return;
 				}
 				// The tagged map layout is a count, then all keys, then all values in the same

@@ -38,7 +38,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         /// Reads the tagged layout written by WriteData. Every field is guarded by DataLeftInGroup,
         /// so a stream that ends early leaves the remaining fields at their current values instead
         /// of failing. ShouldReadNext decides per field whether to process it or to stop. On
-        /// ReturnNow the method returns at once, even from inside a nested group, without calling
+        /// SKIP the method returns at once, even from inside a nested group, without calling
         /// ExitGroup.
         /// </summary>
         public override void InnerRead(GruntReader reader) {
@@ -49,36 +49,36 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                 // ShouldReadNext stop reading or skip fields.
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process EmpireId.
                     empireId = reader.ReadInt64();
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process Type.
                     type = (EmpireType)reader.ReadInt32();
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process BasicData.
                     reader.EnterGroup();
                     basicData = new BasicEmpireData();
                     if(reader.DataLeftInGroup()) {
                         currentAction = ShouldReadNext(16, reader);
                         switch(currentAction) {
-                        case ReadAction.Process:
+                        case ReadAction.READ:
                             // Process Resources.
                             List<int> currentListCounts_1 = new List<int>();
                             int numListsToRead_1 = 0;
@@ -114,14 +114,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                             }
                             numListsToRead_1++;
                             break;
-                        case ReadAction.ReturnNow:
+                        case ReadAction.SKIP:
                             return;
                         }
                     }
                     if(reader.DataLeftInGroup()) {
                         currentAction = ShouldReadNext(16, reader);
                         switch(currentAction) {
-                        case ReadAction.Process:
+                        case ReadAction.READ:
                             // Process Businesses.
                             List<int> currentListCounts_1 = new List<int>();
                             int numListsToRead_1 = 0;
@@ -154,7 +154,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                             if(reader.DataLeftInGroup()) {
                                 currentAction = ShouldReadNext(16, reader);
                                 switch(currentAction) {
-                                case ReadAction.Process:
+                                case ReadAction.READ:
                                     // Process Count.
                                     numListsToRead_1 = 0;
                                     // The entries are filled in the order they were created, which
@@ -165,14 +165,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                     }
                                     numListsToRead_1++;
                                     break;
-                                case ReadAction.ReturnNow:
+                                case ReadAction.SKIP:
                                     return;
                                 }
                             }
                             if(reader.DataLeftInGroup()) {
                                 currentAction = ShouldReadNext(16, reader);
                                 switch(currentAction) {
-                                case ReadAction.Process:
+                                case ReadAction.READ:
                                     // Process FreeCount.
                                     numListsToRead_1 = 0;
                                     foreach(BusinessData businessData in currentValueLists_1[numListsToRead_1]) {
@@ -180,14 +180,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                     }
                                     numListsToRead_1++;
                                     break;
-                                case ReadAction.ReturnNow:
+                                case ReadAction.SKIP:
                                     return;
                                 }
                             }
                             if(reader.DataLeftInGroup()) {
                                 currentAction = ShouldReadNext(16, reader);
                                 switch(currentAction) {
-                                case ReadAction.Process:
+                                case ReadAction.READ:
                                     // Process LastActivated.
                                     numListsToRead_1 = 0;
                                     foreach(BusinessData businessData in currentValueLists_1[numListsToRead_1]) {
@@ -195,14 +195,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                     }
                                     numListsToRead_1++;
                                     break;
-                                case ReadAction.ReturnNow:
+                                case ReadAction.SKIP:
                                     return;
                                 }
                             }
                             if(reader.DataLeftInGroup()) {
                                 currentAction = ShouldReadNext(16, reader);
                                 switch(currentAction) {
-                                case ReadAction.Process:
+                                case ReadAction.READ:
                                     // Process HasManager.
                                     numListsToRead_1 = 0;
                                     foreach(BusinessData businessData in currentValueLists_1[numListsToRead_1]) {
@@ -210,14 +210,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                     }
                                     numListsToRead_1++;
                                     break;
-                                case ReadAction.ReturnNow:
+                                case ReadAction.SKIP:
                                     return;
                                 }
                             }
                             if(reader.DataLeftInGroup()) {
                                 currentAction = ShouldReadNext(16, reader);
                                 switch(currentAction) {
-                                case ReadAction.Process:
+                                case ReadAction.READ:
                                     // Process HasAccountant.
                                     numListsToRead_1 = 0;
                                     foreach(BusinessData businessData in currentValueLists_1[numListsToRead_1]) {
@@ -225,14 +225,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                     }
                                     numListsToRead_1++;
                                     break;
-                                case ReadAction.ReturnNow:
+                                case ReadAction.SKIP:
                                     return;
                                 }
                             }
                             if(reader.DataLeftInGroup()) {
                                 currentAction = ShouldReadNext(16, reader);
                                 switch(currentAction) {
-                                case ReadAction.Process:
+                                case ReadAction.READ:
                                     // Process HasDiscounter.
                                     numListsToRead_1 = 0;
                                     foreach(BusinessData businessData in currentValueLists_1[numListsToRead_1]) {
@@ -240,7 +240,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                     }
                                     numListsToRead_1++;
                                     break;
-                                case ReadAction.ReturnNow:
+                                case ReadAction.SKIP:
                                     return;
                                 }
                             }
@@ -258,14 +258,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                             }
                             numListsToRead_1++;
                             break;
-                        case ReadAction.ReturnNow:
+                        case ReadAction.SKIP:
                             return;
                         }
                     }
                     if(reader.DataLeftInGroup()) {
                         currentAction = ShouldReadNext(16, reader);
                         switch(currentAction) {
-                        case ReadAction.Process:
+                        case ReadAction.READ:
                             // Process SpecialManagers.
                             List<int> currentListCounts_1 = new List<int>();
                             int numListsToRead_1 = 0;
@@ -296,14 +296,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                             }
                             numListsToRead_1++;
                             break;
-                        case ReadAction.ReturnNow:
+                        case ReadAction.SKIP:
                             return;
                         }
                     }
                     if(reader.DataLeftInGroup()) {
                         currentAction = ShouldReadNext(16, reader);
                         switch(currentAction) {
-                        case ReadAction.Process:
+                        case ReadAction.READ:
                             // Process CashUpgrades.
                             int cashUpgradesListCount_1 = reader.ReadInt32();
                             basicData.CashUpgrades = new List<int>();
@@ -312,14 +312,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                 basicData.CashUpgrades.Add(currentValue_1);
                             }
                             break;
-                        case ReadAction.ReturnNow:
+                        case ReadAction.SKIP:
                             return;
                         }
                     }
                     if(reader.DataLeftInGroup()) {
                         currentAction = ShouldReadNext(16, reader);
                         switch(currentAction) {
-                        case ReadAction.Process:
+                        case ReadAction.READ:
                             // Process SeedUpgrades.
                             int seedUpgradesListCount_1 = reader.ReadInt32();
                             basicData.SeedUpgrades = new List<int>();
@@ -328,7 +328,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                                 basicData.SeedUpgrades.Add(currentValue_1);
                             }
                             break;
-                        case ReadAction.ReturnNow:
+                        case ReadAction.SKIP:
                             return;
                         }
                     }
@@ -336,14 +336,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                     // is read outside it.
                     reader.ExitGroup();
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process DiamondUpgradesBought.
                     List<int> currentListCounts_1 = new List<int>();
                     int numListsToRead_1 = 0;
@@ -376,52 +376,52 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                     }
                     numListsToRead_1++;
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process LastCollectionTime.
                     lastCollectionTime = reader.ReadDateTime();
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process WatchedAdCount.
                     watchedAdCount = reader.ReadInt32();
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process LastWatchedAdTime.
                     lastWatchedAdTime = reader.ReadDateTime();
                     break;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }
             if(reader.DataLeftInGroup()) {
                 currentAction = ShouldReadNext(16, reader);
                 switch(currentAction) {
-                case ReadAction.Process:
+                case ReadAction.READ:
                     // Process LastAdResetTime.
                     lastAdResetTime = reader.ReadDateTime();
                     // This is the last field, so processing it ends the read.
                     return;
-                case ReadAction.ReturnNow:
+                case ReadAction.SKIP:
                     return;
                 }
             }

@@ -26,7 +26,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction readActionCash = ShouldReadNext(16, reader);
 					
 					//If the next is not in the pattern, then we're done, so return
-					if(readActionCash == ReadAction.UNRECOGNIZED)
+					if(readActionCash == ReadAction.SKIP)
 						return;
 						
 					//If we should read it, grab the value
@@ -41,7 +41,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						ReadAction readActionCashSinceLastSession = ShouldReadNext(16, reader);
 						
 						//If the next is not in the pattern, then we're done, so return
-						if(readActionCashSinceLastSession == ReadAction.UNRECOGNIZED)
+						if(readActionCashSinceLastSession == ReadAction.SKIP)
 							return;
 							
 						//If we should read it, grab the value
@@ -56,7 +56,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						ReadAction readActionCashLifetime = ShouldReadNext(16, reader);
 						
 						//If the next is not in the pattern, then we're done, so return
-						if(readActionCashLifetime == ReadAction.UNRECOGNIZED)
+						if(readActionCashLifetime == ReadAction.SKIP)
 							return;
 							
 						//If we should read it, grab the value
@@ -71,7 +71,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						ReadAction readActionSeeds = ShouldReadNext(16, reader);
 						
 						//If the next is not in the pattern, then we're done, so return
-						if(readActionSeeds == ReadAction.UNRECOGNIZED)
+						if(readActionSeeds == ReadAction.SKIP)
 							return;
 							
 						//If we should read it, grab the value
@@ -86,7 +86,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						ReadAction readActionSeedsLifetime = ShouldReadNext(16, reader);
 						
 						//If the next is not in the pattern, then we're done, so return
-						if(readActionSeedsLifetime == ReadAction.UNRECOGNIZED)
+						if(readActionSeedsLifetime == ReadAction.SKIP)
 							return;
 							
 						//If we should read it, grab the value
@@ -101,7 +101,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						ReadAction readActionPrestigeCount = ShouldReadNext(16, reader);
 						
 						//If the next is not in the pattern, then we're done, so return
-						if(readActionPrestigeCount == ReadAction.UNRECOGNIZED)
+						if(readActionPrestigeCount == ReadAction.SKIP)
 							return;
 							
 						//If we should read it, grab the value

@@ -38,7 +38,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionEmpireId = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionEmpireId == ReadAction.UNRECOGNIZED)
+								if(readActionEmpireId == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -53,7 +53,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionType = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionType == ReadAction.UNRECOGNIZED)
+								if(readActionType == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -68,7 +68,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionBasicData = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionBasicData == ReadAction.UNRECOGNIZED)
+								if(readActionBasicData == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -89,7 +89,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											ReadAction readActionResources = ShouldReadNext(16, reader);
 											
 											//If the next is not in the pattern, then we're done, so return
-											if(readActionResources == ReadAction.UNRECOGNIZED)
+											if(readActionResources == ReadAction.SKIP)
 												return;
 												
 											//If we should read it, grab the value
@@ -162,7 +162,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											ReadAction readActionBusinesses = ShouldReadNext(16, reader);
 											
 											//If the next is not in the pattern, then we're done, so return
-											if(readActionBusinesses == ReadAction.UNRECOGNIZED)
+											if(readActionBusinesses == ReadAction.SKIP)
 												return;
 												
 											//If we should read it, grab the value
@@ -218,7 +218,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													//If the next data is in the collection data type is BusinessData, then we should read it
 													ReadAction readActionBusinessesVALUEcount = ShouldReadNext(16, reader);
 													//If the next is not in the pattern, then we're done
-													if(readActionBusinessesVALUEcount == ReadAction.UNRECOGNIZED)
+													if(readActionBusinessesVALUEcount == ReadAction.SKIP)
 														return;
 													//If we should read it, grab the value
 													if(readActionBusinessesVALUEcount == ReadAction.READ)
@@ -236,7 +236,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													//If the next data is in the collection data type is BusinessData, then we should read it
 													ReadAction readActionBusinessesVALUEfreecount = ShouldReadNext(16, reader);
 													//If the next is not in the pattern, then we're done
-													if(readActionBusinessesVALUEfreecount == ReadAction.UNRECOGNIZED)
+													if(readActionBusinessesVALUEfreecount == ReadAction.SKIP)
 														return;
 													//If we should read it, grab the value
 													if(readActionBusinessesVALUEfreecount == ReadAction.READ)
@@ -254,7 +254,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													//If the next data is in the collection data type is BusinessData, then we should read it
 													ReadAction readActionBusinessesVALUElastactivated = ShouldReadNext(16, reader);
 													//If the next is not in the pattern, then we're done
-													if(readActionBusinessesVALUElastactivated == ReadAction.UNRECOGNIZED)
+													if(readActionBusinessesVALUElastactivated == ReadAction.SKIP)
 														return;
 													//If we should read it, grab the value
 													if(readActionBusinessesVALUElastactivated == ReadAction.READ)
@@ -272,7 +272,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													//If the next data is in the collection data type is BusinessData, then we should read it
 													ReadAction readActionBusinessesVALUEhasmanager = ShouldReadNext(16, reader);
 													//If the next is not in the pattern, then we're done
-													if(readActionBusinessesVALUEhasmanager == ReadAction.UNRECOGNIZED)
+													if(readActionBusinessesVALUEhasmanager == ReadAction.SKIP)
 														return;
 													//If we should read it, grab the value
 													if(readActionBusinessesVALUEhasmanager == ReadAction.READ)
@@ -290,7 +290,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													//If the next data is in the collection data type is BusinessData, then we should read it
 													ReadAction readActionBusinessesVALUEhasaccountant = ShouldReadNext(16, reader);
 													//If the next is not in the pattern, then we're done
-													if(readActionBusinessesVALUEhasaccountant == ReadAction.UNRECOGNIZED)
+													if(readActionBusinessesVALUEhasaccountant == ReadAction.SKIP)
 														return;
 													//If we should read it, grab the value
 													if(readActionBusinessesVALUEhasaccountant == ReadAction.READ)
@@ -308,7 +308,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 													//If the next data is in the collection data type is BusinessData, then we should read it
 													ReadAction readActionBusinessesVALUEhasdiscounter = ShouldReadNext(16, reader);
 													//If the next is not in the pattern, then we're done
-													if(readActionBusinessesVALUEhasdiscounter == ReadAction.UNRECOGNIZED)
+													if(readActionBusinessesVALUEhasdiscounter == ReadAction.SKIP)
 														return;
 													//If we should read it, grab the value
 													if(readActionBusinessesVALUEhasdiscounter == ReadAction.READ)
@@ -350,7 +350,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											ReadAction readActionSpecialManagers = ShouldReadNext(16, reader);
 											
 											//If the next is not in the pattern, then we're done, so return
-											if(readActionSpecialManagers == ReadAction.UNRECOGNIZED)
+											if(readActionSpecialManagers == ReadAction.SKIP)
 												return;
 												
 											//If we should read it, grab the value
@@ -423,7 +423,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											ReadAction readActionCashUpgrades = ShouldReadNext(16, reader);
 											
 											//If the next is not in the pattern, then we're done, so return
-											if(readActionCashUpgrades == ReadAction.UNRECOGNIZED)
+											if(readActionCashUpgrades == ReadAction.SKIP)
 												return;
 												
 											//If we should read it, grab the value
@@ -443,7 +443,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											ReadAction readActionSeedUpgrades = ShouldReadNext(16, reader);
 											
 											//If the next is not in the pattern, then we're done, so return
-											if(readActionSeedUpgrades == ReadAction.UNRECOGNIZED)
+											if(readActionSeedUpgrades == ReadAction.SKIP)
 												return;
 												
 											//If we should read it, grab the value
@@ -471,7 +471,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionDiamondUpgradesBought = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionDiamondUpgradesBought == ReadAction.UNRECOGNIZED)
+								if(readActionDiamondUpgradesBought == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -544,7 +544,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionLastCollectionTime = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionLastCollectionTime == ReadAction.UNRECOGNIZED)
+								if(readActionLastCollectionTime == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -559,7 +559,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionWatchedAdCount = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionWatchedAdCount == ReadAction.UNRECOGNIZED)
+								if(readActionWatchedAdCount == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -574,7 +574,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionLastWatchedAdTime = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionLastWatchedAdTime == ReadAction.UNRECOGNIZED)
+								if(readActionLastWatchedAdTime == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value
@@ -589,7 +589,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction readActionLastAdResetTime = ShouldReadNext(16, reader);
 								
 								//If the next is not in the pattern, then we're done, so return
-								if(readActionLastAdResetTime == ReadAction.UNRECOGNIZED)
+								if(readActionLastAdResetTime == ReadAction.SKIP)
 									return;
 									
 								//If we should read it, grab the value

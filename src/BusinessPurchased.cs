@@ -99,13 +99,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				// must stay in step.
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read time
 					this.time = reader.ReadInt64();
 					break;
-				// Return stops reading entirely, leaving this and every later field at whatever
+				// SKIP stops reading entirely, leaving this and every later field at whatever
 				// value it already held.
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				// Any other action skips only this field and goes on to the next one.
 				default:
@@ -118,11 +118,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read empireType
 					this.empireType = (EmpireType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -134,11 +134,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read businessType
 					this.businessType = (BusinessType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -150,11 +150,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read startingLevel
 					this.startingLevel = reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -166,11 +166,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read endingLevel
 					this.endingLevel = reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -182,11 +182,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read cost
 					this.cost = reader.ReadDouble();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -198,11 +198,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read currencyType
 					this.currencyType = (BusinessResourceType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field

@@ -88,13 +88,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				// 16 is the field marker written by WriteData before each value.
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read time
 					this.time = reader.ReadInt64();
 					break;
-				// Return abandons the rest of the message, keeping the current values of this and
+				// SKIP abandons the rest of the message, keeping the current values of this and
 				// later fields.
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -106,11 +106,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read empireType
 					this.empireType = (EmpireType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -122,11 +122,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read businessTypePurchased
 					this.businessTypePurchased = (BusinessType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -138,11 +138,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read tresholdReached
 					this.tresholdReached = reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -154,11 +154,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read upgradeType
 					this.upgradeType = (UpgradeType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -170,11 +170,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read upgradeValue
 					this.upgradeValue = reader.ReadDouble();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field

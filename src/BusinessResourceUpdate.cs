@@ -58,12 +58,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read empireType
 					this.empireType = (EmpireType) reader.ReadInt32();
 					break;
-				// Return abandons the remaining fields.
-				case ReadAction.Return:
+				// SKIP abandons the remaining fields.
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -75,11 +75,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read resourceType
 					this.resourceType = (BusinessResourceType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -91,11 +91,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read delta
 					this.delta = reader.ReadDouble();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field

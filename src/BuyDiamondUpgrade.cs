@@ -49,12 +49,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read empireType
 					this.empireType = (EmpireType) reader.ReadInt32();
 					break;
-				// Return stops before UpgradeId, leaving it unchanged.
-				case ReadAction.Return:
+				// SKIP stops before UpgradeId, leaving it unchanged.
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -66,11 +66,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read upgradeId
 					this.upgradeId = reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field

@@ -59,12 +59,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read success
 					this.success = reader.ReadBoolean();
 					break;
-				// Return leaves EmpireType and UpgradeId unchanged.
-				case ReadAction.Return:
+				// SKIP leaves EmpireType and UpgradeId unchanged.
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -76,11 +76,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read empireType
 					this.empireType = (EmpireType) reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field
@@ -92,11 +92,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if(reader.DataLeftInGroup()) {
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.ReadField:
+				case ReadAction.READ:
 					// Read upgradeId
 					this.upgradeId = reader.ReadInt32();
 					break;
-				case ReadAction.Return:
+				case ReadAction.SKIP:
 					return;
 				default:
 					// skip this field

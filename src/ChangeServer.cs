@@ -30,30 +30,30 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 // decides from it whether to read the value or stop reading the message.
                 switch(ShouldReadNext(16, reader))
                 {
-                    case ReadAction.READ_IT:
+                    case ReadAction.READ:
                         host = reader.ReadString();
                         break;
-                    case ReadAction.RETURN:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
             if (reader.DataLeftInGroup()) {
                 switch(ShouldReadNext(16, reader))
                 {
-                    case ReadAction.READ_IT:
+                    case ReadAction.READ:
                         port = reader.ReadInt32();
                         break;
-                    case ReadAction.RETURN:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
             if (reader.DataLeftInGroup()) {
                 switch(ShouldReadNext(16, reader))
                 {
-                    case ReadAction.READ_IT:
+                    case ReadAction.READ:
                         contentLocation = reader.ReadString();
                         break;
-                    case ReadAction.RETURN:
+                    case ReadAction.SKIP:
                         return;
                 }
             }

@@ -26,22 +26,22 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
             if (reader.DataLeftInGroup()) {
                 switch(ShouldReadNext(16, reader))
                 {
-                    case ReadAction.READ_IT:
+                    case ReadAction.READ:
                         userID = reader.ReadInt64();
                         break;
-                    case ReadAction.RETURN:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
             if (reader.DataLeftInGroup()) {
                 switch(ShouldReadNext(16, reader))
                 {
-                    case ReadAction.READ_IT:
+                    case ReadAction.READ:
                         // The int is cast without any range check, so a value unknown to AuthType
                         // is kept as it is.
                         authType = (AuthType)reader.ReadInt32();
                         break;
-                    case ReadAction.RETURN:
+                    case ReadAction.SKIP:
                         return;
                 }
             }

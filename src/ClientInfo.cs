@@ -39,8 +39,8 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// <summary>
 		/// Reads fields in exactly the order WriteData writes them. Every field is guarded by
 		/// DataLeftInGroup. A shorter message therefore leaves all later fields at their
-		/// initializer values, so new fields may only be added at the end. A Fail result returns at
-		/// once and leaves the remaining fields untouched. Any other result that is not Read leaves
+		/// initializer values, so new fields may only be added at the end. A SKIP result returns at
+		/// once and leaves the remaining fields untouched. Any other result that is not READ leaves
 		/// that field as it was and moves on to the next.
 		/// </summary>
 		public override void InnerRead(GalneZa.Grunt.GruntReader reader)
@@ -50,10 +50,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.language = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -62,12 +62,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						// The int is cast straight to the enum, so a value the enum does not
 						// define is kept as it is and is not rejected.
 						this.platform = (GalneZa.Pebble.GameServerNotifications.Messages.Platform)reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -76,10 +76,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.systemDescription = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -88,10 +88,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.systemVersion = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -100,10 +100,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.sDKVersion = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -112,10 +112,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.phoneName = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -124,10 +124,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.systemName = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -136,10 +136,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.uniqueIdentifier = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -148,10 +148,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.carrierName = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -160,10 +160,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.networkType = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -172,10 +172,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.aPMacAddress = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -184,10 +184,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.aPSSID = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -196,10 +196,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.isConnectedToCell = reader.ReadBoolean();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -208,10 +208,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.isConnectedToWiFi = reader.ReadBoolean();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -220,10 +220,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.imei = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -232,10 +232,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.clientVersion = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -244,10 +244,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.timeOffset = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -256,10 +256,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.referalData = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -268,10 +268,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.rawLanguage = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -280,10 +280,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.screenWidth = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -292,10 +292,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.screenHeight = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -304,10 +304,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.screenDensity = reader.ReadSingle();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -316,10 +316,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.phoneModel = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -328,10 +328,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.registrationID = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -340,10 +340,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.country = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -352,10 +352,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.dPIX = reader.ReadSingle();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -364,10 +364,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.dPIY = reader.ReadSingle();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -376,10 +376,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.fullVersion = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -388,10 +388,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.advertisingIdentifier = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -400,10 +400,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.clientConfigsHash = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -412,10 +412,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.screenSize = reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -424,10 +424,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.packageName = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -436,10 +436,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.notifType = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -448,10 +448,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.isReconnect = reader.ReadBoolean();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -460,12 +460,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						// The int is cast straight to the enum, so a value the enum does not
 						// define is kept as it is and is not rejected.
 						this.buildSource = (GalneZa.Pebble.GameServerNotifications.Messages.BuildSource)reader.ReadInt32();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -474,7 +474,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						// The nested message sits in its own group, so DataLeftInGroup below only
 						// sees its fields. The group must be exited before the outer fields
 						// continue.
@@ -488,10 +488,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.Email = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -500,10 +500,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.FacebookID = reader.ReadInt64();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -512,10 +512,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.GooglePlusID = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -524,10 +524,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.GameCenterID = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -536,10 +536,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.GameCircleID = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -548,10 +548,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.FacebookName = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -560,10 +560,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.GooglePlusName = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -572,10 +572,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.GameCenterName = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -584,10 +584,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.privateLoginInfo.GameCircleName = reader.ReadString();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -595,7 +595,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						// confined to the nested group.
 						reader.ExitGroup();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -604,10 +604,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.userID = reader.ReadInt64();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -616,10 +616,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.signature = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -628,10 +628,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.dontLinkUser = reader.ReadBoolean();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -640,10 +640,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.limitAdTracking = reader.ReadBoolean();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -652,10 +652,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						this.email = reader.ReadString();
 						break;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -664,7 +664,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				var action = ShouldReadNext(FIELD_TYPE, reader);
 				switch (action)
 				{
-					case ReadAction.Read:
+					case ReadAction.READ:
 						// LoginEcon is the last field, and it nests a second group (Starter)
 						// inside its own group.
 						reader.EnterGroup();
@@ -676,10 +676,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									this.loginEcon.Time = reader.ReadInt64();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -688,7 +688,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							var action2 = ShouldReadNext(FIELD_TYPE, reader);
 							switch (action2)
 							{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									// Inner group for Starter. The EnterGroup/ExitGroup pairs must
 									// nest in the same order as the writes in WriteData.
 									reader.EnterGroup();
@@ -700,10 +700,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 										var action3 = ShouldReadNext(FIELD_TYPE, reader);
 										switch (action3)
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												this.loginEcon.Starter.Cash = reader.ReadDouble();
 												break;
-											case ReadAction.Fail:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -712,10 +712,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 										var action3 = ShouldReadNext(FIELD_TYPE, reader);
 										switch (action3)
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												this.loginEcon.Starter.CashSinceLastSession = reader.ReadDouble();
 												break;
-											case ReadAction.Fail:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -724,10 +724,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 										var action3 = ShouldReadNext(FIELD_TYPE, reader);
 										switch (action3)
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												this.loginEcon.Starter.CashLifetime = reader.ReadDouble();
 												break;
-											case ReadAction.Fail:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -736,10 +736,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 										var action3 = ShouldReadNext(FIELD_TYPE, reader);
 										switch (action3)
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												this.loginEcon.Starter.Seeds = reader.ReadDouble();
 												break;
-											case ReadAction.Fail:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -748,10 +748,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 										var action3 = ShouldReadNext(FIELD_TYPE, reader);
 										switch (action3)
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												this.loginEcon.Starter.SeedsLifetime = reader.ReadDouble();
 												break;
-											case ReadAction.Fail:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -760,10 +760,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 										var action3 = ShouldReadNext(FIELD_TYPE, reader);
 										switch (action3)
 										{
-											case ReadAction.Read:
+											case ReadAction.READ:
 												this.loginEcon.Starter.PrestigeCount = reader.ReadInt32();
 												break;
-											case ReadAction.Fail:
+											case ReadAction.SKIP:
 												return;
 										}
 									}
@@ -771,7 +771,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									// closed.
 									reader.ExitGroup();
 									break;
-								case ReadAction.Fail:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -779,7 +779,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						// Uses return rather than break because this is the last field, so nothing
 						// follows it in the message.
 						return;
-					case ReadAction.Fail:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

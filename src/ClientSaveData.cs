@@ -25,7 +25,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				// Expect a byte representing `TYPE:` 000 `FIELD:` 0001, aka 16
 				ReadAction action = ShouldReadNext(16, reader);
-				if (action != ReadAction.ReadFromStream)
+				if (action != ReadAction.READ)
 				{
 					return;
 				}
@@ -49,14 +49,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.ReadFromStream:
+						case ReadAction.READ:
 							// finally read in!
 							foreach (StoredServerStat element in storedServerStats)
 							{
 								element.StatType = (StatType)reader.ReadInt32();
 							}
 							break;
-						case ReadAction.ReturnWithoutReading:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -67,14 +67,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.ReadFromStream:
+						case ReadAction.READ:
 							// finally read in!
 							foreach (StoredServerStat element in storedServerStats)
 							{
 								element.Time = reader.ReadDateTime();
 							}
 							break;
-						case ReadAction.ReturnWithoutReading:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -85,7 +85,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.ReadFromStream:
+						case ReadAction.READ:
 							// go into a group
 							reader.EnterGroup();
 							foreach (StoredServerStat element in storedServerStats)
@@ -107,7 +107,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								action = ShouldReadNext(16, reader);
 								switch(action)
 								{
-									case ReadAction.ReadFromStream:
+									case ReadAction.READ:
 							    		// finally read in!
 										foreach (StoredServerStat element in storedServerStats)
 										{
@@ -117,7 +117,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											}
 										}
 										break;
-									case ReadAction.ReturnWithoutReading:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -128,7 +128,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								action = ShouldReadNext(16, reader);
 								switch(action)
 								{
-									case ReadAction.ReadFromStream:
+									case ReadAction.READ:
 							    		// finally read in!
 										foreach (StoredServerStat element in storedServerStats)
 										{
@@ -138,7 +138,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											}
 										}
 										break;
-									case ReadAction.ReturnWithoutReading:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -146,7 +146,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							// exit the current group
 							reader.ExitGroup ();
 							break;
-						case ReadAction.ReturnWithoutReading:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -157,7 +157,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.ReadFromStream:
+						case ReadAction.READ:
 							// go into a group
 							reader.EnterGroup();
 							foreach (StoredServerStat element in storedServerStats)
@@ -179,7 +179,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								action = ShouldReadNext(16, reader);
 								switch(action)
 								{
-									case ReadAction.ReadFromStream:
+									case ReadAction.READ:
 							    		// finally read in!
 										foreach (StoredServerStat element in storedServerStats)
 										{
@@ -189,7 +189,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											}
 										}
 										break;
-									case ReadAction.ReturnWithoutReading:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -200,7 +200,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								action = ShouldReadNext(16, reader);
 								switch(action)
 								{
-									case ReadAction.ReadFromStream:
+									case ReadAction.READ:
 							    		// finally read in!
 										foreach (StoredServerStat element in storedServerStats)
 										{
@@ -210,7 +210,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											}
 										}
 										break;
-									case ReadAction.ReturnWithoutReading:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -218,7 +218,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							// exit the current group
 							reader.ExitGroup ();
 							break;
-						case ReadAction.ReturnWithoutReading:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -229,7 +229,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.ReadFromStream:
+						case ReadAction.READ:
 							// go into a group
 							reader.EnterGroup();
 							foreach (StoredServerStat element in storedServerStats)
@@ -251,7 +251,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								action = ShouldReadNext(16, reader);
 								switch(action)
 								{
-									case ReadAction.ReadFromStream:
+									case ReadAction.READ:
 							    		// finally read in!
 										foreach (StoredServerStat element in storedServerStats)
 										{
@@ -261,7 +261,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											}
 										}
 										break;
-									case ReadAction.ReturnWithoutReading:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -272,7 +272,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								action = ShouldReadNext(16, reader);
 								switch(action)
 								{
-									case ReadAction.ReadFromStream:
+									case ReadAction.READ:
 							    		// finally read in!
 										foreach (StoredServerStat element in storedServerStats)
 										{
@@ -282,7 +282,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 											}
 										}
 										break;
-									case ReadAction.ReturnWithoutReading:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -290,7 +290,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							// exit the current group
 							reader.ExitGroup ();
 							break;
-						case ReadAction.ReturnWithoutReading:
+						case ReadAction.SKIP:
 							return;
 					}
 				}

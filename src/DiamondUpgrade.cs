@@ -33,11 +33,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						time = reader.ReadInt64();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -48,11 +48,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						empireType = (EmpireType)reader.ReadInt32();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -63,11 +63,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						businessType = (BusinessType)reader.ReadInt32();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -78,11 +78,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						upgradeType = (UpgradeType)reader.ReadInt32();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -93,11 +93,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						upgradeValue = reader.ReadDouble();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -108,11 +108,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						cost = reader.ReadInt32();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -123,11 +123,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						resourceGained = reader.ReadDouble();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -138,11 +138,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						resourceGainedType = (BusinessResourceType)reader.ReadInt32();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

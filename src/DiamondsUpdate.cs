@@ -26,11 +26,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						delta = reader.ReadInt32();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

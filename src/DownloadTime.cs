@@ -32,11 +32,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						deviceID = reader.ReadString();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -47,11 +47,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						content = reader.ReadString();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -62,11 +62,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						contentSize = reader.ReadInt64();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -77,11 +77,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						duration = reader.ReadInt64();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -92,11 +92,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						successful = reader.ReadBoolean();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -107,11 +107,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						connectionType = reader.ReadString();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -122,11 +122,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				ReadAction action = ShouldReadNext(16, reader);
 				switch(action)
 				{
-					case ReadAction.ReadFromStream:
+					case ReadAction.READ:
 				    	// finally read in!
 						reason = reader.ReadString();
 						break;
-					case ReadAction.ReturnWithoutReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

@@ -28,10 +28,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					deviceID = reader.ReadString();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -40,10 +40,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.platform = (Platform)reader.ReadInt32();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -52,10 +52,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					errorTime = reader.ReadDateTime();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -64,7 +64,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					List<int> reportDataSizes = new List<int>();
 			reportData = new Dictionary<string, string>();
 			reportDataSizes.Add(reader.ReadInt32());
@@ -96,7 +96,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			mapIndex++;
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}

@@ -26,10 +26,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					errorMessage = reader.ReadString();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -38,10 +38,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.errorType = (ErrorType)reader.ReadInt32();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -50,10 +50,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.forceShowMessage = reader.ReadBoolean();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}

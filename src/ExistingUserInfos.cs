@@ -29,7 +29,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					reader.EnterGroup();
 					int userInfoSize = reader.ReadInt32();
 			this.userInfo = new List<UserInfoResponse>(userInfoSize);
@@ -42,7 +42,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					{
 						switch(ShouldReadNext(16, reader))
 						{
-						case ReadAction.Read:
+						case ReadAction.READ:
 							reader.EnterGroup();
 							foreach(UserInfoResponse userInfoValue in this.userInfo)
 							{
@@ -52,13 +52,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.Info.ID = reader.ReadInt64();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -66,13 +66,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.Info.Name = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -80,19 +80,19 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.Info.UserLastActive = reader.ReadInt64();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
 							reader.ExitGroup();
 							break;
-						case ReadAction.Finish:
+						case ReadAction.SKIP:
 							return;
 						}
 					}
@@ -100,13 +100,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					{
 						switch(ShouldReadNext(16, reader))
 						{
-						case ReadAction.Read:
+						case ReadAction.READ:
 							foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.AuthType = (AuthType)reader.ReadInt32();
 			}
 							break;
-						case ReadAction.Finish:
+						case ReadAction.SKIP:
 							return;
 						}
 					}
@@ -114,13 +114,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					{
 						switch(ShouldReadNext(16, reader))
 						{
-						case ReadAction.Read:
+						case ReadAction.READ:
 							foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.Level = reader.ReadInt32();
 			}
 							break;
-						case ReadAction.Finish:
+						case ReadAction.SKIP:
 							return;
 						}
 					}
@@ -128,7 +128,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					{
 						switch(ShouldReadNext(16, reader))
 						{
-						case ReadAction.Read:
+						case ReadAction.READ:
 							reader.EnterGroup();
 							foreach(UserInfoResponse userInfoValue in this.userInfo)
 							{
@@ -138,13 +138,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.Email = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -152,13 +152,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.FacebookID = reader.ReadInt64();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -166,13 +166,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.GooglePlusID = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -180,13 +180,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.GameCenterID = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -194,13 +194,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.GameCircleID = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -208,13 +208,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.FacebookName = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -222,13 +222,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.GooglePlusName = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -236,13 +236,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.GameCenterName = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
@@ -250,25 +250,25 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 							{
 								switch(ShouldReadNext(16, reader))
 								{
-								case ReadAction.Read:
+								case ReadAction.READ:
 									foreach(UserInfoResponse userInfoValue in this.userInfo)
 			{
 				userInfoValue.PrivateLoginInfo.GameCircleName = reader.ReadString();
 			}
 									break;
-								case ReadAction.Finish:
+								case ReadAction.SKIP:
 									return;
 								}
 							}
 							reader.ExitGroup();
 							break;
-						case ReadAction.Finish:
+						case ReadAction.SKIP:
 							return;
 						}
 					}
 					reader.ExitGroup();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -277,10 +277,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.uniqueUsers = reader.ReadInt32();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -289,10 +289,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.newAccountIsFree = reader.ReadBoolean();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -301,10 +301,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.foundAtBoot = reader.ReadBoolean();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -313,10 +313,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-				case ReadAction.Read:
+				case ReadAction.READ:
 					this.userInitiated = reader.ReadBoolean();
 					break;
-				case ReadAction.Finish:
+				case ReadAction.SKIP:
 					return;
 				}
 			}

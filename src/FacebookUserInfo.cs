@@ -17,106 +17,106 @@ public class FacebookUserInfo : GruntMessage {
 
 	/// <summary>
 	/// Reads tagged fields in fixed order, each preceded by the 16 tag byte. If the group runs out
-	/// early, the remaining fields keep their defaults ("" or 0); a BAIL result stops reading and
+	/// early, the remaining fields keep their defaults ("" or 0); a SKIP result stops reading and
 	/// leaves the fields read so far.
 	/// </summary>
 	public override void InnerRead( GruntReader reader ) {
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					facebookID = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					firstName = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					timezone = reader.ReadInt32();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					hometown = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					location = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					locale = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					lastName = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					gender = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					minAge = reader.ReadInt32();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					maxAge = reader.ReadInt32();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					userID = reader.ReadInt64();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

@@ -16,42 +16,42 @@ public class GameCenterUserInfo : GruntMessage {
 
 	/// <summary>
 	/// Each field follows the 16 tag. A short group leaves the later fields at their defaults, and
-	/// BAIL stops reading without touching the rest.
+	/// SKIP stops reading without touching the rest.
 	/// </summary>
 	public override void InnerRead( GruntReader reader ) {
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					gameCenterID = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					maxAge = reader.ReadInt32();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					displayName = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					userID = reader.ReadInt64();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

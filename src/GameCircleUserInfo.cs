@@ -16,33 +16,33 @@ public class GameCircleUserInfo : GruntMessage {
 
 	/// <summary>
 	/// Tagged read with 16 before each field. Fields absent from a short group stay "" or 0, and
-	/// BAIL returns right away.
+	/// SKIP returns right away.
 	/// </summary>
 	public override void InnerRead( GruntReader reader ) {
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					gameCircleID = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					displayName = reader.ReadString();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					userID = reader.ReadInt64();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

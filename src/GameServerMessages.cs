@@ -30,7 +30,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -101,7 +101,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -172,7 +172,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -313,10 +313,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (base.ShouldReadNext(16, reader))
 				{
-				case ReadAction.READ_NEXT:
+				case ReadAction.READ:
 					this.statParamType = (StatParamType)reader.ReadInt32();
 					break;
-				case ReadAction.PASS_OVER:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -324,7 +324,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -416,10 +416,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (base.ShouldReadNext(16, reader))
 				{
-				case ReadAction.READ_NEXT:
+				case ReadAction.READ:
 					this.statParamType = (StatParamType)reader.ReadInt32();
 					break;
-				case ReadAction.PASS_OVER:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -427,7 +427,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -519,10 +519,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (base.ShouldReadNext(16, reader))
 				{
-				case ReadAction.READ_NEXT:
+				case ReadAction.READ:
 					this.statParamType = (StatParamType)reader.ReadInt32();
 					break;
-				case ReadAction.PASS_OVER:
+				case ReadAction.SKIP:
 					return;
 				}
 			}
@@ -530,7 +530,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -668,11 +668,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				readAction = base.ShouldReadNext(16, reader);
-				if (readAction == ReadAction.PASS_OVER)
+				if (readAction == ReadAction.SKIP)
 				{
 					return;
 				}
-				if (readAction == ReadAction.READ_NEXT)
+				if (readAction == ReadAction.READ)
 				{
 					this.statType = (StatType)reader.ReadInt32();
 				}
@@ -680,11 +680,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				readAction = base.ShouldReadNext(16, reader);
-				if (readAction == ReadAction.PASS_OVER)
+				if (readAction == ReadAction.SKIP)
 				{
 					return;
 				}
-				if (readAction == ReadAction.READ_NEXT)
+				if (readAction == ReadAction.READ)
 				{
 					this.time = reader.ReadDateTime();
 				}
@@ -692,11 +692,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				readAction = base.ShouldReadNext(16, reader);
-				if (readAction == ReadAction.PASS_OVER)
+				if (readAction == ReadAction.SKIP)
 				{
 					return;
 				}
-				if (readAction == ReadAction.READ_NEXT)
+				if (readAction == ReadAction.READ)
 				{
 					reader.EnterGroup();
 					int stringCount = reader.ReadInt32();
@@ -704,11 +704,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					if (reader.DataLeftInGroup())
 					{
 						readAction = base.ShouldReadNext(16, reader);
-						if (readAction == ReadAction.PASS_OVER)
+						if (readAction == ReadAction.SKIP)
 						{
 							return;
 						}
-						if (readAction == ReadAction.READ_NEXT)
+						if (readAction == ReadAction.READ)
 						{
 							for (int i = 0; i < stringCount; i++)
 							{
@@ -720,11 +720,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					if (reader.DataLeftInGroup())
 					{
 						readAction = base.ShouldReadNext(16, reader);
-						if (readAction == ReadAction.PASS_OVER)
+						if (readAction == ReadAction.SKIP)
 						{
 							return;
 						}
-						if (readAction == ReadAction.READ_NEXT)
+						if (readAction == ReadAction.READ)
 						{
 							for (int i = 0; i < stringCount; i++)
 							{
@@ -739,11 +739,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				readAction = base.ShouldReadNext(16, reader);
-				if (readAction == ReadAction.PASS_OVER)
+				if (readAction == ReadAction.SKIP)
 				{
 					return;
 				}
-				if (readAction == ReadAction.READ_NEXT)
+				if (readAction == ReadAction.READ)
 				{
 					reader.EnterGroup();
 					int intCount = reader.ReadInt32();
@@ -751,11 +751,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					if (reader.DataLeftInGroup())
 					{
 						readAction = base.ShouldReadNext(16, reader);
-						if (readAction == ReadAction.PASS_OVER)
+						if (readAction == ReadAction.SKIP)
 						{
 							return;
 						}
-						if (readAction == ReadAction.READ_NEXT)
+						if (readAction == ReadAction.READ)
 						{
 							for (int i = 0; i < intCount; i++)
 							{
@@ -767,11 +767,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					if (reader.DataLeftInGroup())
 					{
 						readAction = base.ShouldReadNext(16, reader);
-						if (readAction == ReadAction.PASS_OVER)
+						if (readAction == ReadAction.SKIP)
 						{
 							return;
 						}
-						if (readAction == ReadAction.READ_NEXT)
+						if (readAction == ReadAction.READ)
 						{
 							for (int i = 0; i < intCount; i++)
 							{
@@ -787,7 +787,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			if (base.ShouldReadNext(16, reader) != ReadAction.READ_NEXT)
+			if (base.ShouldReadNext(16, reader) != ReadAction.READ)
 			{
 				return;
 			}
@@ -797,11 +797,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				readAction = base.ShouldReadNext(16, reader);
-				if (readAction == ReadAction.PASS_OVER)
+				if (readAction == ReadAction.SKIP)
 				{
 					return;
 				}
-				if (readAction == ReadAction.READ_NEXT)
+				if (readAction == ReadAction.READ)
 				{
 					for (int i = 0; i < doubleCount; i++)
 					{
@@ -813,11 +813,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				readAction = base.ShouldReadNext(16, reader);
-				if (readAction == ReadAction.PASS_OVER)
+				if (readAction == ReadAction.SKIP)
 				{
 					return;
 				}
-				if (readAction == ReadAction.READ_NEXT)
+				if (readAction == ReadAction.READ)
 				{
 					for (int i = 0; i < doubleCount; i++)
 					{

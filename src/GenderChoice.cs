@@ -21,28 +21,28 @@ public class GenderChoice : GruntMessage {
 	public override void InnerRead( GruntReader reader ) {
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					time = reader.ReadInt64();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					isFemale = reader.ReadBoolean();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if( reader.DataLeftInGroup() ) {
 			switch( ShouldReadNext( 16, reader ) ) {
-				case ReadAction.PARSE:
+				case ReadAction.READ:
 					isSexChange = reader.ReadBoolean();
 					break;
-				case ReadAction.BAIL:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

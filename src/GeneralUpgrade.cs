@@ -24,10 +24,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						time = reader.ReadInt64();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -35,10 +35,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						empireType = (EmpireType)reader.ReadInt32();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -46,10 +46,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						businessType = (BusinessType)reader.ReadInt32();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -57,10 +57,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						upgradeType = (UpgradeType)reader.ReadInt32();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -68,10 +68,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						upgradeValue = reader.ReadDouble();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -79,16 +79,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						cost = reader.ReadDouble();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup())
 			{
-				if(ShouldReadNext(16, reader) != ReadAction.Continue)
+				if(ShouldReadNext(16, reader) != ReadAction.READ)
 				{
 					return;
 				}

@@ -25,17 +25,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						reader.EnterGroup();
 						privateLoginInfo = new PrivateUserInfo();
 						if (reader.DataLeftInGroup())
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.Email = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -43,10 +43,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.FacebookID = reader.ReadInt64();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -54,10 +54,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.GooglePlusID = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -65,10 +65,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.GameCenterID = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -76,10 +76,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.GameCircleID = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -87,10 +87,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.FacebookName = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -98,10 +98,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.GooglePlusName = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -109,10 +109,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.GameCenterName = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
@@ -120,22 +120,22 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 						{
 							switch(ShouldReadNext(16, reader))
 							{
-								case ReadAction.Continue:
+								case ReadAction.READ:
 									privateLoginInfo.GameCircleName = reader.ReadString();
 									break;
-								case ReadAction.StopReading:
+								case ReadAction.SKIP:
 									return;
 							}
 						}
 						reader.ExitGroup();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup())
 			{
-				if(ShouldReadNext(16, reader) != ReadAction.Continue)
+				if(ShouldReadNext(16, reader) != ReadAction.READ)
 				{
 					return;
 				}

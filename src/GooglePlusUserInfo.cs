@@ -24,10 +24,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						googlePlusID = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -35,10 +35,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						firstName = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -46,10 +46,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						hometown = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -57,10 +57,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						location = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -68,10 +68,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						locale = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -79,10 +79,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						lastName = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -90,10 +90,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						gender = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -101,10 +101,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						minAge = reader.ReadInt32();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -112,10 +112,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						maxAge = reader.ReadInt32();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -123,10 +123,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						displayName = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -134,10 +134,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						birthday = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -145,16 +145,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(16, reader))
 				{
-					case ReadAction.Continue:
+					case ReadAction.READ:
 						nickname = reader.ReadString();
 						break;
-					case ReadAction.StopReading:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
 			if (reader.DataLeftInGroup())
 			{
-				if(ShouldReadNext(16, reader) != ReadAction.Continue)
+				if(ShouldReadNext(16, reader) != ReadAction.READ)
 				{
 					return;
 				}

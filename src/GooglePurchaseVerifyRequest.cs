@@ -30,7 +30,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// Fields are read in the same order WriteData writes them. INNER_READ_NEXT ends the read,
+        /// Fields are read in the same order WriteData writes them. SKIP ends the read,
         /// leaving later fields at their defaults; any other non-READ action falls through to the
         /// next field.
         /// </summary>
@@ -41,7 +41,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.signature = reader.ReadString();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -51,7 +51,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.signedData = reader.ReadString();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -61,7 +61,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.productID = reader.ReadString();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -71,7 +71,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.entryPoint = reader.ReadString();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -81,7 +81,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.success = reader.ReadBoolean();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }

@@ -33,7 +33,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.productID = reader.ReadString();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -43,7 +43,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.purchaseData = reader.ReadString();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }

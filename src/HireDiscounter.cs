@@ -38,7 +38,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.time = reader.ReadInt64();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -48,7 +48,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.empireType = ((EmpireType)(reader.ReadInt32()));
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -58,7 +58,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.businessType = ((BusinessType)(reader.ReadInt32()));
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }
@@ -68,7 +68,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                         this.cost = reader.ReadDouble();
                         break;
                     
-                    case ReadAction.INNER_READ_NEXT:
+                    case ReadAction.SKIP:
                         return;
                 }
             }

@@ -31,10 +31,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.READ_FIELD:
+					case ReadAction.READ:
 						time = reader.ReadInt64();
 						break;
-					case ReadAction.SKIP_GROUP:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -43,10 +43,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.READ_FIELD:
+					case ReadAction.READ:
 						empireType = (EmpireType) reader.ReadInt32();
 						break;
-					case ReadAction.SKIP_GROUP:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -55,10 +55,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.READ_FIELD:
+					case ReadAction.READ:
 						businessType = (BusinessType) reader.ReadInt32();
 						break;
-					case ReadAction.SKIP_GROUP:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -67,10 +67,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.READ_FIELD:
+					case ReadAction.READ:
 						cost = reader.ReadDouble();
 						break;
-					case ReadAction.SKIP_GROUP:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -78,7 +78,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				ReadAction action = ShouldReadNext(16, reader);
-				if (action != ReadAction.READ_FIELD) return;
+				if (action != ReadAction.READ) return;
 				currencyType = (BusinessResourceType) reader.ReadInt32();
 			}
 		}

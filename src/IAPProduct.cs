@@ -29,10 +29,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.READ_FIELD:
+					case ReadAction.READ:
 						productID = reader.ReadString();
 						break;
-					case ReadAction.SKIP_GROUP:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -41,10 +41,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch (ShouldReadNext(16, reader))
 				{
-					case ReadAction.READ_FIELD:
+					case ReadAction.READ:
 						baseDiamonds = reader.ReadInt32();
 						break;
-					case ReadAction.SKIP_GROUP:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -52,7 +52,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				ReadAction action = ShouldReadNext(16, reader);
-				if (action != ReadAction.READ_FIELD) return;
+				if (action != ReadAction.READ) return;
 				bonusDiamonds = reader.ReadInt32();
 			}
 		}

@@ -27,7 +27,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			if (reader.DataLeftInGroup())
 			{
 				ReadAction action = ShouldReadNext(16, reader);
-				if (action != ReadAction.READ_FIELD) return;
+				if (action != ReadAction.READ) return;
 				reader.EnterGroup();
 				int listSize0 = reader.ReadInt32();
 				products = new List<IAPProduct>();
@@ -36,13 +36,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch (action)
 					{
-						case ReadAction.READ_FIELD:
+						case ReadAction.READ:
 							for (int i0 = 0; i0 < listSize0; i0++)
 							{
 								ProductAt(i0).ProductID = reader.ReadString();
 							}
 							break;
-						case ReadAction.SKIP_GROUP:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -52,13 +52,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch (action)
 					{
-						case ReadAction.READ_FIELD:
+						case ReadAction.READ:
 							for (int i0 = 0; i0 < listSize0; i0++)
 							{
 								ProductAt(i0).BaseDiamonds = reader.ReadInt32();
 							}
 							break;
-						case ReadAction.SKIP_GROUP:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -68,13 +68,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					action = ShouldReadNext(16, reader);
 					switch (action)
 					{
-						case ReadAction.READ_FIELD:
+						case ReadAction.READ:
 							for (int i0 = 0; i0 < listSize0; i0++)
 							{
 								ProductAt(i0).BonusDiamonds = reader.ReadInt32();
 							}
 							break;
-						case ReadAction.SKIP_GROUP:
+						case ReadAction.SKIP:
 							return;
 					}
 				}

@@ -109,69 +109,69 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction;
                 curAction = this.ShouldReadNext(16, reader);
-                if ((curAction == ReadAction.Quit)) {
+                if ((curAction == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction == ReadAction.Read)) {
+                if ((curAction == ReadAction.READ)) {
                     this.deviceID = reader.ReadString();
                 }
             }
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction13;
                 curAction13 = this.ShouldReadNext(16, reader);
-                if ((curAction13 == ReadAction.Quit)) {
+                if ((curAction13 == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction13 == ReadAction.Read)) {
+                if ((curAction13 == ReadAction.READ)) {
                     this.platform = ((Platform)(reader.ReadInt32()));
                 }
             }
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction14;
                 curAction14 = this.ShouldReadNext(16, reader);
-                if ((curAction14 == ReadAction.Quit)) {
+                if ((curAction14 == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction14 == ReadAction.Read)) {
+                if ((curAction14 == ReadAction.READ)) {
                     this.startTime = reader.ReadDateTime();
                 }
             }
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction15;
                 curAction15 = this.ShouldReadNext(16, reader);
-                if ((curAction15 == ReadAction.Quit)) {
+                if ((curAction15 == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction15 == ReadAction.Read)) {
+                if ((curAction15 == ReadAction.READ)) {
                     this.endTime = reader.ReadDateTime();
                 }
             }
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction16;
                 curAction16 = this.ShouldReadNext(16, reader);
-                if ((curAction16 == ReadAction.Quit)) {
+                if ((curAction16 == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction16 == ReadAction.Read)) {
+                if ((curAction16 == ReadAction.READ)) {
                     this.screen = reader.ReadString();
                 }
             }
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction17;
                 curAction17 = this.ShouldReadNext(16, reader);
-                if ((curAction17 == ReadAction.Quit)) {
+                if ((curAction17 == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction17 == ReadAction.Read)) {
+                if ((curAction17 == ReadAction.READ)) {
                     this.duration = reader.ReadInt64();
                 }
             }
-            // The last field needs no separate skip branch, since anything other than Read just
+            // The last field needs no separate skip branch, since anything other than READ just
             // ends the method.
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction18;
                 curAction18 = this.ShouldReadNext(16, reader);
-                if ((curAction18 != ReadAction.Read)) {
+                if ((curAction18 != ReadAction.READ)) {
                     return;
                 }
                 this.loadCount = reader.ReadInt32();

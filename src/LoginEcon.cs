@@ -49,19 +49,19 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction;
                 curAction = this.ShouldReadNext(16, reader);
-                if ((curAction == ReadAction.Quit)) {
+                if ((curAction == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction == ReadAction.Read)) {
+                if ((curAction == ReadAction.READ)) {
                     this.time = reader.ReadInt64();
                 }
             }
-            // The nested economy is read inside its own group. Anything other than Read here stops
+            // The nested economy is read inside its own group. Anything other than READ here stops
             // reading without entering the group.
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction56;
                 curAction56 = this.ShouldReadNext(16, reader);
-                if ((curAction56 != ReadAction.Read)) {
+                if ((curAction56 != ReadAction.READ)) {
                     return;
                 }
                 reader.EnterGroup();
@@ -73,60 +73,60 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                     curAction57 = this.ShouldReadNext(16, reader);
                     // Returning here leaves the reader inside the nested group, because ExitGroup
                     // below is skipped.
-                    if ((curAction57 == ReadAction.Quit)) {
+                    if ((curAction57 == ReadAction.SKIP)) {
                         return;
                     }
-                    if ((curAction57 == ReadAction.Read)) {
+                    if ((curAction57 == ReadAction.READ)) {
                         this.starter.Cash = reader.ReadDouble();
                     }
                 }
                 if (reader.DataLeftInGroup()) {
                     ReadAction curAction58;
                     curAction58 = this.ShouldReadNext(16, reader);
-                    if ((curAction58 == ReadAction.Quit)) {
+                    if ((curAction58 == ReadAction.SKIP)) {
                         return;
                     }
-                    if ((curAction58 == ReadAction.Read)) {
+                    if ((curAction58 == ReadAction.READ)) {
                         this.starter.CashSinceLastSession = reader.ReadDouble();
                     }
                 }
                 if (reader.DataLeftInGroup()) {
                     ReadAction curAction59;
                     curAction59 = this.ShouldReadNext(16, reader);
-                    if ((curAction59 == ReadAction.Quit)) {
+                    if ((curAction59 == ReadAction.SKIP)) {
                         return;
                     }
-                    if ((curAction59 == ReadAction.Read)) {
+                    if ((curAction59 == ReadAction.READ)) {
                         this.starter.CashLifetime = reader.ReadDouble();
                     }
                 }
                 if (reader.DataLeftInGroup()) {
                     ReadAction curAction60;
                     curAction60 = this.ShouldReadNext(16, reader);
-                    if ((curAction60 == ReadAction.Quit)) {
+                    if ((curAction60 == ReadAction.SKIP)) {
                         return;
                     }
-                    if ((curAction60 == ReadAction.Read)) {
+                    if ((curAction60 == ReadAction.READ)) {
                         this.starter.Seeds = reader.ReadDouble();
                     }
                 }
                 if (reader.DataLeftInGroup()) {
                     ReadAction curAction61;
                     curAction61 = this.ShouldReadNext(16, reader);
-                    if ((curAction61 == ReadAction.Quit)) {
+                    if ((curAction61 == ReadAction.SKIP)) {
                         return;
                     }
-                    if ((curAction61 == ReadAction.Read)) {
+                    if ((curAction61 == ReadAction.READ)) {
                         this.starter.SeedsLifetime = reader.ReadDouble();
                     }
                 }
                 if (reader.DataLeftInGroup()) {
                     ReadAction curAction62;
                     curAction62 = this.ShouldReadNext(16, reader);
-                    if ((curAction62 == ReadAction.Quit)) {
+                    if ((curAction62 == ReadAction.SKIP)) {
                         return;
                     }
-                    if ((curAction62 == ReadAction.Read)) {
+                    if ((curAction62 == ReadAction.READ)) {
                         this.starter.PrestigeCount = reader.ReadInt32();
                     }
                 }

@@ -43,17 +43,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction;
                 curAction = this.ShouldReadNext(16, reader);
-                if ((curAction == ReadAction.Quit)) {
+                if ((curAction == ReadAction.SKIP)) {
                     return;
                 }
-                if ((curAction == ReadAction.Read)) {
+                if ((curAction == ReadAction.READ)) {
                     this.inactive = reader.ReadBoolean();
                 }
             }
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction7;
                 curAction7 = this.ShouldReadNext(16, reader);
-                if ((curAction7 != ReadAction.Read)) {
+                if ((curAction7 != ReadAction.READ)) {
                     return;
                 }
                 this.systemVolume = reader.ReadInt32();

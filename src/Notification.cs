@@ -30,14 +30,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         /// <summary>
-        /// With no data, or with anything other than Read, the display string stays at its current
+        /// With no data, or with anything other than READ, the display string stays at its current
         /// value, which is empty for a new message.
         /// </summary>
         public override void InnerRead(GruntReader reader) {
             if (reader.DataLeftInGroup()) {
                 ReadAction curAction;
                 curAction = this.ShouldReadNext(16, reader);
-                if ((curAction != ReadAction.Read)) {
+                if ((curAction != ReadAction.READ)) {
                     return;
                 }
                 this.displayString = reader.ReadString();

@@ -19,13 +19,13 @@ public class ReferralTracking : GruntMessage
 	}
 	public override void InnerRead(GruntReader reader) {
 		if (reader.DataLeftInGroup()) {
-			// Any action other than READ or DONE falls through and still tries the next field.
+			// Any action other than READ or SKIP falls through and still tries the next field.
 			switch (ShouldReadNext(16, reader))
 			{
 				case ReadAction.READ:
 					ReferalData = reader.ReadString();
 					break;
-				case ReadAction.DONE:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

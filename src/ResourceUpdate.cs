@@ -25,7 +25,7 @@ public class ResourceUpdate : GruntMessage
 					// pass through.
 					ResourceType = (ResourceType)reader.ReadInt32();
 					break;
-				case ReadAction.DONE:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

@@ -28,18 +28,18 @@ public class ResyncData : GruntMessage
 				case ReadAction.READ:
 					Diamonds = reader.ReadInt32();
 					break;
-				case ReadAction.DONE:
+				case ReadAction.SKIP:
 					return;
 			}
 		}
 		if (reader.DataLeftInGroup()) {
-			// A DONE here leaves ShowDialog and RequestNum at their defaults.
+			// A SKIP here leaves ShowDialog and RequestNum at their defaults.
 			switch (ShouldReadNext(16, reader))
 			{
 				case ReadAction.READ:
 					ShowDialog = reader.ReadBoolean();
 					break;
-				case ReadAction.DONE:
+				case ReadAction.SKIP:
 					return;
 			}
 		}

@@ -19,19 +19,19 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 			if (reader.DataLeftInGroup()) {
 				action = ShouldReadNext(16, reader);
 				switch(action) {
-				case ReadAction.PerformOperation: {
+				case ReadAction.READ: {
 					reader.EnterGroup();
 					userInfo = new UserSaveData();
 					if (reader.DataLeftInGroup()) {
 						action = ShouldReadNext(16, reader);
 						switch(action) {
-						case ReadAction.PerformOperation: {
+						case ReadAction.READ: {
 							reader.EnterGroup();
 							userInfo.Extra = new UserExtra();
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> settingsGroupCounts = new List<int>();
 									userInfo.Extra.Settings = new Dictionary<string, int>();
 									settingsGroupCounts.Add(reader.ReadInt32());
@@ -62,7 +62,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -70,11 +70,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.LastLogout = reader.ReadDateTime();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -82,11 +82,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.Admin = reader.ReadBoolean();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -94,11 +94,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.Language = reader.ReadString();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -106,11 +106,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.AppReviewStatus = (AppReviewStatus) reader.ReadInt32();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -118,11 +118,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.FacebookName = reader.ReadString();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -130,11 +130,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.GooglePlusName = reader.ReadString();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -142,11 +142,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.GameCenterName = reader.ReadString();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -154,11 +154,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.GameCircleName = reader.ReadString();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -166,7 +166,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									int LoginDaysCount = reader.ReadInt32();
 									userInfo.Extra.LoginDays = new List<DateTime>();
 									for (int LoginDaysIndex = 0; LoginDaysIndex < LoginDaysCount; LoginDaysIndex++) {
@@ -175,7 +175,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									}
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -183,11 +183,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.Country = reader.ReadString();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -195,11 +195,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.TimeZoneOffset = reader.ReadInt32();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -207,7 +207,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> ABGroupsGroupCounts = new List<int>();
 									userInfo.Extra.ABGroups = new Dictionary<string, int>();
 									ABGroupsGroupCounts.Add(reader.ReadInt32());
@@ -238,7 +238,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -246,7 +246,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> FlagsGroupCounts = new List<int>();
 									userInfo.Extra.Flags = new Dictionary<UserFlag, bool>();
 									FlagsGroupCounts.Add(reader.ReadInt32());
@@ -277,7 +277,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -285,7 +285,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> CountsGroupCounts = new List<int>();
 									userInfo.Extra.Counts = new Dictionary<UserCount, int>();
 									CountsGroupCounts.Add(reader.ReadInt32());
@@ -316,7 +316,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -324,7 +324,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> TimesGroupCounts = new List<int>();
 									userInfo.Extra.Times = new Dictionary<UserTime, DateTime>();
 									TimesGroupCounts.Add(reader.ReadInt32());
@@ -355,7 +355,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -363,7 +363,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> ResourcesGroupCounts = new List<int>();
 									userInfo.Extra.Resources = new Dictionary<ResourceType, double>();
 									ResourcesGroupCounts.Add(reader.ReadInt32());
@@ -394,7 +394,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -402,7 +402,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									List<int> ProductPurchasesGroupCounts = new List<int>();
 									userInfo.Extra.ProductPurchases = new Dictionary<string, int>();
 									ProductPurchasesGroupCounts.Add(reader.ReadInt32());
@@ -433,7 +433,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									++i0;
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -441,11 +441,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.Gender = (Gender) reader.ReadInt32();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -453,11 +453,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Extra.MainTutorialStep = (MainTutorialStep) reader.ReadInt32();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -465,7 +465,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							reader.ExitGroup();
 							break;
 						}
-						case ReadAction.RestartParentCall: {
+						case ReadAction.SKIP: {
 							return;
 						}
 						}
@@ -473,23 +473,23 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 					if (reader.DataLeftInGroup()) {
 						action = ShouldReadNext(16, reader);
 						switch(action) {
-						case ReadAction.PerformOperation: {
+						case ReadAction.READ: {
 							reader.EnterGroup();
 							userInfo.Info = new UserInfo();
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									reader.EnterGroup();
 									userInfo.Info.BasicInfo = new BasicUserInfo();
 									if (reader.DataLeftInGroup()) {
 										action = ShouldReadNext(16, reader);
 										switch(action) {
-										case ReadAction.PerformOperation: {
+										case ReadAction.READ: {
 											userInfo.Info.BasicInfo.ID = reader.ReadInt64();
 											break;
 										}
-										case ReadAction.RestartParentCall: {
+										case ReadAction.SKIP: {
 											return;
 										}
 										}
@@ -497,11 +497,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									if (reader.DataLeftInGroup()) {
 										action = ShouldReadNext(16, reader);
 										switch(action) {
-										case ReadAction.PerformOperation: {
+										case ReadAction.READ: {
 											userInfo.Info.BasicInfo.Name = reader.ReadString();
 											break;
 										}
-										case ReadAction.RestartParentCall: {
+										case ReadAction.SKIP: {
 											return;
 										}
 										}
@@ -509,11 +509,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									if (reader.DataLeftInGroup()) {
 										action = ShouldReadNext(16, reader);
 										switch(action) {
-										case ReadAction.PerformOperation: {
+										case ReadAction.READ: {
 											userInfo.Info.BasicInfo.UserLastActive = reader.ReadInt64();
 											break;
 										}
-										case ReadAction.RestartParentCall: {
+										case ReadAction.SKIP: {
 											return;
 										}
 										}
@@ -521,7 +521,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 									reader.ExitGroup();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -529,11 +529,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Info.Diamonds = reader.ReadInt32();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -541,11 +541,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Info.CreationTime = reader.ReadDateTime();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -553,11 +553,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							if (reader.DataLeftInGroup()) {
 								action = ShouldReadNext(16, reader);
 								switch(action) {
-								case ReadAction.PerformOperation: {
+								case ReadAction.READ: {
 									userInfo.Info.LastLoginTime = reader.ReadDateTime();
 									break;
 								}
-								case ReadAction.RestartParentCall: {
+								case ReadAction.SKIP: {
 									return;
 								}
 								}
@@ -565,7 +565,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 							reader.ExitGroup();
 							break;
 						}
-						case ReadAction.RestartParentCall: {
+						case ReadAction.SKIP: {
 							return;
 						}
 						}
@@ -573,14 +573,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 					reader.ExitGroup();
 					break;
 				}
-				case ReadAction.RestartParentCall: {
+				case ReadAction.SKIP: {
 					return;
 				}
 				}
 			}
 			if (reader.DataLeftInGroup()) {
 				action = ShouldReadNext(16, reader);
-				if (action != ReadAction.PerformOperation) {
+				if (action != ReadAction.READ) {
 					return;
 				}
 				reader.EnterGroup();
@@ -588,17 +588,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				if (reader.DataLeftInGroup()) {
 					action = ShouldReadNext(16, reader);
 					switch(action) {
-					case ReadAction.PerformOperation: {
+					case ReadAction.READ: {
 						reader.EnterGroup();
 						businessEmpires.Starter = new BusinessEmpireData();
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								businessEmpires.Starter.EmpireId = reader.ReadInt64();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -606,11 +606,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								businessEmpires.Starter.Type = (EmpireType) reader.ReadInt32();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -618,13 +618,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								reader.EnterGroup();
 								businessEmpires.Starter.BasicData = new BasicEmpireData();
 								if (reader.DataLeftInGroup()) {
 									action = ShouldReadNext(16, reader);
 									switch(action) {
-									case ReadAction.PerformOperation: {
+									case ReadAction.READ: {
 										List<int> ResourcesGroupCounts = new List<int>();
 										businessEmpires.Starter.BasicData.Resources = new Dictionary<BusinessResourceType, double>();
 										ResourcesGroupCounts.Add(reader.ReadInt32());
@@ -655,7 +655,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										++i0;
 										break;
 									}
-									case ReadAction.RestartParentCall: {
+									case ReadAction.SKIP: {
 										return;
 									}
 									}
@@ -663,7 +663,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 								if (reader.DataLeftInGroup()) {
 									action = ShouldReadNext(16, reader);
 									switch(action) {
-									case ReadAction.PerformOperation: {
+									case ReadAction.READ: {
 										List<int> BusinessesGroupCounts = new List<int>();
 										businessEmpires.Starter.BasicData.Businesses = new Dictionary<BusinessType, BusinessData>();
 										BusinessesGroupCounts.Add(reader.ReadInt32());
@@ -689,7 +689,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										if (reader.DataLeftInGroup()) {
 											action = ShouldReadNext(16, reader);
 											switch(action) {
-											case ReadAction.PerformOperation: {
+											case ReadAction.READ: {
 												i0 = 0;
 												foreach (BusinessData curValue in valuesEntries[i0]) {
 													curValue.Count = reader.ReadInt32();
@@ -697,7 +697,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 												++i0;
 												break;
 											}
-											case ReadAction.RestartParentCall: {
+											case ReadAction.SKIP: {
 												return;
 											}
 											}
@@ -705,7 +705,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										if (reader.DataLeftInGroup()) {
 											action = ShouldReadNext(16, reader);
 											switch(action) {
-											case ReadAction.PerformOperation: {
+											case ReadAction.READ: {
 												i0 = 0;
 												foreach (BusinessData curValue in valuesEntries[i0]) {
 													curValue.FreeCount = reader.ReadInt32();
@@ -713,7 +713,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 												++i0;
 												break;
 											}
-											case ReadAction.RestartParentCall: {
+											case ReadAction.SKIP: {
 												return;
 											}
 											}
@@ -721,7 +721,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										if (reader.DataLeftInGroup()) {
 											action = ShouldReadNext(16, reader);
 											switch(action) {
-											case ReadAction.PerformOperation: {
+											case ReadAction.READ: {
 												i0 = 0;
 												foreach (BusinessData curValue in valuesEntries[i0]) {
 													curValue.LastActivated = reader.ReadDateTime();
@@ -729,7 +729,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 												++i0;
 												break;
 											}
-											case ReadAction.RestartParentCall: {
+											case ReadAction.SKIP: {
 												return;
 											}
 											}
@@ -737,7 +737,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										if (reader.DataLeftInGroup()) {
 											action = ShouldReadNext(16, reader);
 											switch(action) {
-											case ReadAction.PerformOperation: {
+											case ReadAction.READ: {
 												i0 = 0;
 												foreach (BusinessData curValue in valuesEntries[i0]) {
 													curValue.HasManager = reader.ReadBoolean();
@@ -745,7 +745,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 												++i0;
 												break;
 											}
-											case ReadAction.RestartParentCall: {
+											case ReadAction.SKIP: {
 												return;
 											}
 											}
@@ -753,7 +753,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										if (reader.DataLeftInGroup()) {
 											action = ShouldReadNext(16, reader);
 											switch(action) {
-											case ReadAction.PerformOperation: {
+											case ReadAction.READ: {
 												i0 = 0;
 												foreach (BusinessData curValue in valuesEntries[i0]) {
 													curValue.HasAccountant = reader.ReadBoolean();
@@ -761,7 +761,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 												++i0;
 												break;
 											}
-											case ReadAction.RestartParentCall: {
+											case ReadAction.SKIP: {
 												return;
 											}
 											}
@@ -769,7 +769,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										if (reader.DataLeftInGroup()) {
 											action = ShouldReadNext(16, reader);
 											switch(action) {
-											case ReadAction.PerformOperation: {
+											case ReadAction.READ: {
 												i0 = 0;
 												foreach (BusinessData curValue in valuesEntries[i0]) {
 													curValue.HasDiscounter = reader.ReadBoolean();
@@ -777,7 +777,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 												++i0;
 												break;
 											}
-											case ReadAction.RestartParentCall: {
+											case ReadAction.SKIP: {
 												return;
 											}
 											}
@@ -792,7 +792,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										++i0;
 										break;
 									}
-									case ReadAction.RestartParentCall: {
+									case ReadAction.SKIP: {
 										return;
 									}
 									}
@@ -800,7 +800,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 								if (reader.DataLeftInGroup()) {
 									action = ShouldReadNext(16, reader);
 									switch(action) {
-									case ReadAction.PerformOperation: {
+									case ReadAction.READ: {
 										List<int> SpecialManagersGroupCounts = new List<int>();
 										businessEmpires.Starter.BasicData.SpecialManagers = new Dictionary<SpecialManagerType, bool>();
 										SpecialManagersGroupCounts.Add(reader.ReadInt32());
@@ -831,7 +831,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										++i0;
 										break;
 									}
-									case ReadAction.RestartParentCall: {
+									case ReadAction.SKIP: {
 										return;
 									}
 									}
@@ -839,7 +839,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 								if (reader.DataLeftInGroup()) {
 									action = ShouldReadNext(16, reader);
 									switch(action) {
-									case ReadAction.PerformOperation: {
+									case ReadAction.READ: {
 										int CashUpgradesCount = reader.ReadInt32();
 										businessEmpires.Starter.BasicData.CashUpgrades = new List<int>();
 										for (int CashUpgradesIndex = 0; CashUpgradesIndex < CashUpgradesCount; CashUpgradesIndex++) {
@@ -848,7 +848,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										}
 										break;
 									}
-									case ReadAction.RestartParentCall: {
+									case ReadAction.SKIP: {
 										return;
 									}
 									}
@@ -856,7 +856,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 								if (reader.DataLeftInGroup()) {
 									action = ShouldReadNext(16, reader);
 									switch(action) {
-									case ReadAction.PerformOperation: {
+									case ReadAction.READ: {
 										int SeedUpgradesCount = reader.ReadInt32();
 										businessEmpires.Starter.BasicData.SeedUpgrades = new List<int>();
 										for (int SeedUpgradesIndex = 0; SeedUpgradesIndex < SeedUpgradesCount; SeedUpgradesIndex++) {
@@ -865,7 +865,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 										}
 										break;
 									}
-									case ReadAction.RestartParentCall: {
+									case ReadAction.SKIP: {
 										return;
 									}
 									}
@@ -873,7 +873,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 								reader.ExitGroup();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -881,7 +881,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								List<int> DiamondUpgradesBoughtGroupCounts = new List<int>();
 								businessEmpires.Starter.DiamondUpgradesBought = new Dictionary<int, int>();
 								DiamondUpgradesBoughtGroupCounts.Add(reader.ReadInt32());
@@ -912,7 +912,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 								++i0;
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -920,11 +920,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								businessEmpires.Starter.LastCollectionTime = reader.ReadDateTime();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -932,11 +932,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								businessEmpires.Starter.WatchedAdCount = reader.ReadInt32();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -944,11 +944,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								businessEmpires.Starter.LastWatchedAdTime = reader.ReadDateTime();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -956,11 +956,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						if (reader.DataLeftInGroup()) {
 							action = ShouldReadNext(16, reader);
 							switch(action) {
-							case ReadAction.PerformOperation: {
+							case ReadAction.READ: {
 								businessEmpires.Starter.LastAdResetTime = reader.ReadDateTime();
 								break;
 							}
-							case ReadAction.RestartParentCall: {
+							case ReadAction.SKIP: {
 								return;
 							}
 							}
@@ -968,7 +968,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 						reader.ExitGroup();
 						break;
 					}
-					case ReadAction.RestartParentCall: {
+					case ReadAction.SKIP: {
 						return;
 					}
 					}

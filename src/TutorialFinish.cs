@@ -26,7 +26,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		/// <summary>
 		/// Fields are read in write order; a missing trailing field leaves the property at its
-		/// default, and Abort stops reading with later fields unset.
+		/// default, and SKIP stops reading with later fields unset.
 		/// </summary>
 		public override void InnerRead(GruntReader reader)
 		{
@@ -34,10 +34,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int64, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						Time = reader.ReadInt64();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -46,10 +46,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int32, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						TutorialType = (TutorialType)reader.ReadInt32();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

@@ -39,10 +39,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int64, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						Time = reader.ReadInt64();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -51,10 +51,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int32, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						TutorialType = (TutorialType)reader.ReadInt32();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -63,10 +63,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.DataString, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						TutorialStepName = reader.ReadString();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -75,10 +75,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int32, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						TutorialStepNum = reader.ReadInt32();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

@@ -30,7 +30,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		}
 
 		/// <summary>
-		/// Three string fields and one int, each optional; Abort or an early group end leaves the
+		/// Three string fields and one int, each optional; SKIP or an early group end leaves the
 		/// remaining fields at their defaults.
 		/// </summary>
 		public override void InnerRead(GruntReader reader)
@@ -39,10 +39,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.DataString, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						Message = reader.ReadString();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -51,10 +51,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.DataString, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						UpdateURL = reader.ReadString();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -63,10 +63,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int32, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						MinVersion = reader.ReadInt32();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -75,10 +75,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.DataString, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						UpdatePackage = reader.ReadString();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

@@ -33,10 +33,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int32, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						Type = (UserTime)reader.ReadInt32();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}
@@ -45,10 +45,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				switch(ShouldReadNext(GruntFieldType.Int64, reader))
 				{
-					case ReadAction.OK:
+					case ReadAction.READ:
 						Time = reader.ReadInt64();
 						break;
-					case ReadAction.Abort:
+					case ReadAction.SKIP:
 						return;
 				}
 			}

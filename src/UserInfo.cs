@@ -31,12 +31,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				// parses.
 				if(reader.DataLeftInGroup())
 				{
-					// A QUIT result stops the whole read at once, leaving later fields at their
-					// defaults. Any other result that is not OK skips only this field.
+					// A SKIP result stops the whole read at once, leaving later fields at their
+					// defaults. Any other result that is not READ skips only this field.
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 						{
 							reader.EnterGroup();
 							// The nested record is replaced before its fields are read, so fields
@@ -48,10 +48,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										basicInfo.ID = reader.ReadInt64();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										// Returning here skips ExitGroup, so the reader is left
 										// inside the nested group.
 										return;
@@ -62,10 +62,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										basicInfo.Name = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -74,17 +74,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										basicInfo.UserLastActive = reader.ReadInt64();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
 							reader.ExitGroup();
 							break;
 						}
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -93,10 +93,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 							diamonds = reader.ReadInt32();
 							break;
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -105,10 +105,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 							creationTime = reader.ReadDateTime();
 							break;
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -117,10 +117,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 							lastLoginTime = reader.ReadDateTime();
 							break;
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}

@@ -27,13 +27,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		public override void InnerRead(GruntReader reader)
 			{
 				// All four top-level fields are optional in the tagged format. Reading stops at
-				// the end of the group or at a QUIT, and every unread field keeps its default.
+				// the end of the group or at a SKIP, and every unread field keeps its default.
 				if(reader.DataLeftInGroup())
 				{
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 						{
 							reader.EnterGroup();
 							// The record is recreated so that no values from an earlier read
@@ -44,10 +44,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										info.ID = reader.ReadInt64();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -56,10 +56,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										info.Name = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -68,17 +68,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										info.UserLastActive = reader.ReadInt64();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
 							reader.ExitGroup();
 							break;
 						}
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -87,12 +87,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 							// The cast accepts any int, including values that no AuthType member
 							// names.
 							authType = (AuthType) reader.ReadInt32();
 							break;
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -101,10 +101,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 							level = reader.ReadInt32();
 							break;
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}
@@ -113,7 +113,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 					ReadAction action = ShouldReadNext(16, reader);
 					switch(action)
 					{
-						case ReadAction.OK:
+						case ReadAction.READ:
 						{
 							reader.EnterGroup();
 							// The nested group is rebuilt fresh, so the social-account fields
@@ -125,11 +125,11 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.Email = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
-										// A QUIT inside the group returns without calling
+									case ReadAction.SKIP:
+										// A SKIP inside the group returns without calling
 										// ExitGroup, so the rest of the group is not consumed.
 										return;
 								}
@@ -139,10 +139,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.FacebookID = reader.ReadInt64();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -151,10 +151,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.GooglePlusID = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -163,10 +163,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.GameCenterID = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -175,10 +175,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.GameCircleID = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -187,10 +187,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.FacebookName = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -199,10 +199,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.GooglePlusName = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -211,10 +211,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.GameCenterName = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
@@ -223,17 +223,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 								ReadAction action2 = ShouldReadNext(16, reader);
 								switch(action2)
 								{
-									case ReadAction.OK:
+									case ReadAction.READ:
 										privateLoginInfo.GameCircleName = reader.ReadString();
 										break;
-									case ReadAction.QUIT:
+									case ReadAction.SKIP:
 										return;
 								}
 							}
 							reader.ExitGroup();
 							break;
 						}
-						case ReadAction.QUIT:
+						case ReadAction.SKIP:
 							return;
 					}
 				}

@@ -35,7 +35,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		/// <summary>
 		/// Reads the grouped format. Every field is preceded by a tag byte, and WriteData always
-		/// writes 16. A field is applied only when ShouldReadNext reports Entered. On EndOfData the
+		/// writes 16. A field is applied only when ShouldReadNext reports READ. On SKIP the
 		/// method returns at once, so fields later in the stream keep whatever values they already
 		/// had. Fields must therefore stay in the same order as in WriteData, and new fields can
 		/// only be appended at the end of a group.
@@ -48,7 +48,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 // between EnterGroup and ExitGroup.
                 switch (this.ShouldReadNext(16, reader))
                 {
-                    case ReadAction.Entered:
+                    case ReadAction.READ:
                     {
                         reader.EnterGroup();
                         // Replaced with a new instance before any field is read, so values from an
@@ -59,7 +59,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Dictionaries are stored as a count, then all keys, then all
                                     // values, not as interleaved pairs. Example: {"a":1,"b":2} is
@@ -103,7 +103,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -113,14 +113,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Read with ReadDateTime, which must match the writer's
                                     // Write(DateTime) encoding used in WriteData.
                                     this.extra.LastLogout = reader.ReadDateTime();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -130,12 +130,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.Admin = reader.ReadBoolean();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -145,12 +145,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.Language = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -160,7 +160,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Stored as a raw int and cast back without range checks, so
                                     // an unknown number becomes an undefined AppReviewStatus value
@@ -168,7 +168,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     this.extra.AppReviewStatus = (AppReviewStatus)reader.ReadInt32();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -178,12 +178,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.FacebookName = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -193,12 +193,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.GooglePlusName = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -208,12 +208,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.GameCenterName = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -223,12 +223,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.GameCircleName = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -238,7 +238,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Length prefix followed by that many dates. Order is kept,
                                     // and duplicates are kept as separate entries.
@@ -253,7 +253,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     }
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -263,12 +263,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.Country = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -278,12 +278,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.TimeZoneOffset = reader.ReadInt32();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -294,7 +294,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     List<int> dictionaryCounts = new List<int>();
                                     this.extra.ABGroups = new Dictionary<string, int>();
@@ -327,7 +327,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -339,7 +339,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     List<int> dictionaryCounts = new List<int>();
                                     this.extra.Flags = new Dictionary<UserFlag, bool>();
@@ -372,7 +372,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -383,7 +383,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     List<int> dictionaryCounts = new List<int>();
                                     this.extra.Counts = new Dictionary<UserCount, int>();
@@ -416,7 +416,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -428,7 +428,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     List<int> dictionaryCounts = new List<int>();
                                     this.extra.Times = new Dictionary<UserTime, DateTime>();
@@ -461,7 +461,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -473,7 +473,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     List<int> dictionaryCounts = new List<int>();
                                     this.extra.Resources = new Dictionary<ResourceType, double>();
@@ -506,7 +506,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -517,7 +517,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     List<int> dictionaryCounts = new List<int>();
                                     this.extra.ProductPurchases = new Dictionary<string, int>();
@@ -550,7 +550,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     keysIndex++;
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -560,7 +560,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Gender and MainTutorialStep are the last fields of the extra
                                     // group. A new extra field added in WriteData must also go
@@ -568,7 +568,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                                     this.extra.Gender = (Gender)reader.ReadInt32();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -578,12 +578,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.extra.MainTutorialStep = (MainTutorialStep)reader.ReadInt32();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -593,16 +593,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         reader.ExitGroup();
                         break;
                     }
-                    case ReadAction.EndOfData:
+                    case ReadAction.SKIP:
                     {
                         return;
                     }
                 }
             }
 			// The info section is optional in the stream. If data ends here, or its tag is not
-			// Entered, Info keeps its previous value.
+			// READ, Info keeps its previous value.
 			if (!reader.DataLeftInGroup()) return;
-			if (this.ShouldReadNext(16, reader) != ReadAction.Entered) return;
+			if (this.ShouldReadNext(16, reader) != ReadAction.READ) return;
 			reader.EnterGroup();
 			// Replaced before its fields are read, so missing trailing fields get UserInfo's
 			// defaults.
@@ -613,7 +613,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 // EnterGroup/ExitGroup pair.
                 switch (this.ShouldReadNext(16, reader))
                 {
-                    case ReadAction.Entered:
+                    case ReadAction.READ:
                     {
                         reader.EnterGroup();
                         // Created fresh before its fields are read, for the same reason as the
@@ -623,14 +623,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Read as int64, which must match the Write(long) used for
                                     // BasicInfo.ID in WriteData.
                                     this.info.BasicInfo.ID = reader.ReadInt64();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -640,12 +640,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     this.info.BasicInfo.Name = reader.ReadString();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -655,14 +655,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         {
                             switch (this.ShouldReadNext(16, reader))
                             {
-                                case ReadAction.Entered:
+                                case ReadAction.READ:
                                 {
                                     // Read as int64, not as a DateTime, because WriteData writes
                                     // UserLastActive through the long overload.
                                     this.info.BasicInfo.UserLastActive = reader.ReadInt64();
                                     break;
                                 }
-                                case ReadAction.EndOfData:
+                                case ReadAction.SKIP:
                                 {
                                     return;
                                 }
@@ -672,7 +672,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         reader.ExitGroup();
                         break;
                     }
-                    case ReadAction.EndOfData:
+                    case ReadAction.SKIP:
                     {
                         return;
                     }
@@ -682,13 +682,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
             {
                 switch (this.ShouldReadNext(16, reader))
                 {
-                    case ReadAction.Entered:
+                    case ReadAction.READ:
                     {
                         // Diamonds is an int32 count.
                         this.info.Diamonds = reader.ReadInt32();
                         break;
                     }
-                    case ReadAction.EndOfData:
+                    case ReadAction.SKIP:
                     {
                         return;
                     }
@@ -698,12 +698,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
             {
                 switch (this.ShouldReadNext(16, reader))
                 {
-                    case ReadAction.Entered:
+                    case ReadAction.READ:
                     {
                         this.info.CreationTime = reader.ReadDateTime();
                         break;
                     }
-                    case ReadAction.EndOfData:
+                    case ReadAction.SKIP:
                     {
                         return;
                     }
@@ -713,12 +713,12 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
             {
                 switch (this.ShouldReadNext(16, reader))
                 {
-                    case ReadAction.Entered:
+                    case ReadAction.READ:
                     {
                         this.info.LastLoginTime = reader.ReadDateTime();
                         break;
                     }
-                    case ReadAction.EndOfData:
+                    case ReadAction.SKIP:
                     {
                         return;
                     }
