@@ -3,7 +3,7 @@ using System;
 
 namespace GalneZa.Pebble.GameServerNotifications.Messages
 {
-	public partial class PerfReport : GruntMessage
+	public class PerfReport : GruntMessage
 	{
 		/// <summary>
 		/// The "1" suffix is part of the name passed to the base constructor, so changing it
@@ -31,9 +31,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			if (reader.DataLeftInGroup())
 			{
-				// Every field is written with the same prefix byte, 16 (8 * 2), so the position of
+				// Every field is written with the same prefix byte, 16, so the position of
 				// a field, not its prefix, is what identifies it.
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: ReportNumber = reader.ReadInt32(); break;
 				case ReadAction.SKIP: return;
@@ -41,7 +41,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: MeasurementName = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -49,7 +49,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: AvgFPS = reader.ReadInt32(); break;
 				case ReadAction.SKIP: return;
@@ -57,7 +57,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: LowPerfMode = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -65,7 +65,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: ShortClientVersion = reader.ReadInt32(); break;
 				case ReadAction.SKIP: return;
@@ -73,7 +73,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: this.PhoneModel = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -81,7 +81,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: SlowFrameRatio = reader.ReadSingle(); break;
 				case ReadAction.SKIP: return;
@@ -96,25 +96,25 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// </summary>
 		public override void WriteData(GruntWriter writer)
 		{
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(ReportNumber);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(MeasurementName);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(AvgFPS);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(LowPerfMode);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(ShortClientVersion);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(this.PhoneModel);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(SlowFrameRatio);
 
 			writer.Flush();
@@ -156,25 +156,25 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// </summary>
 		public override void WriteDataV1(GruntWriter writer)
 		{
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(reportNumber);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(measurementName);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(avgFPS);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(lowPerfMode);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(shortClientVersion);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(this.PhoneModel);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(slowFrameRatio);
 
 			writer.Flush();

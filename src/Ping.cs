@@ -3,7 +3,7 @@ using System;
 
 namespace GalneZa.Pebble.GameServerNotifications.Messages
 {
-	public partial class Ping : GruntMessage
+	public class Ping : GruntMessage
 	{
 		/// <summary>
 		/// The "1" suffix is part of the wire name passed to the base class.
@@ -24,7 +24,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: Timestamp = reader.ReadInt64(); break;
 				case ReadAction.SKIP: return;
@@ -32,7 +32,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: ServerDelay = reader.ReadInt64(); break;
 				case ReadAction.SKIP: return;
@@ -42,10 +42,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override void WriteData(GruntWriter writer)
 		{
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(Timestamp);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(ServerDelay);
 
 			writer.Flush();
@@ -66,10 +66,10 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override void WriteDataV1(GruntWriter writer)
 		{
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(timestamp);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(serverDelay);
 
 			writer.Flush();

@@ -3,7 +3,7 @@ using System;
 
 namespace GalneZa.Pebble.GameServerNotifications.Messages
 {
-	public partial class Prestige : GruntMessage
+	public class Prestige : GruntMessage
 	{
 		/// <summary>
 		/// The "1" suffix is part of the wire name passed to the base class.
@@ -27,7 +27,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: Time = reader.ReadInt64(); break;
 				case ReadAction.SKIP: return;
@@ -35,7 +35,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				// The Int32 is cast to the enum without any range check, so values the enum
 				// doesn't define still round-trip unchanged.
@@ -45,7 +45,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: PrestigeNum = reader.ReadInt32(); break;
 				case ReadAction.SKIP: return;
@@ -53,7 +53,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: UsedDiamonds = reader.ReadBoolean(); break;
 				case ReadAction.SKIP: return;
@@ -61,7 +61,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: SeedsGained = reader.ReadDouble(); break;
 				case ReadAction.SKIP: return;
@@ -71,21 +71,21 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override void WriteData(GruntWriter writer)
 		{
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(Time);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			// EmpireType is sent as a 4-byte Int32. Changing the underlying type of the enum would
 			// not change this wire width.
 			writer.Write((Int32)this.EmpireType);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(PrestigeNum);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(UsedDiamonds);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(SeedsGained);
 
 			writer.Flush();
@@ -115,19 +115,19 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 
 		public override void WriteDataV1(GruntWriter writer)
 		{
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(time);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write((Int32)empireType);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(prestigeNum);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(usedDiamonds);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(seedsGained);
 
 			writer.Flush();

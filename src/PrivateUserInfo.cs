@@ -3,7 +3,7 @@ using System;
 
 namespace GalneZa.Pebble.GameServerNotifications.Messages
 {
-	public partial class PrivateUserInfo : GruntMessage
+	public class PrivateUserInfo : GruntMessage
 	{
 		/// <summary>
 		/// The "1" suffix is part of the wire name passed to the base class.
@@ -32,7 +32,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: Email = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -40,7 +40,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				// FacebookID is the only numeric field here and is read as an 8-byte Int64. All
 				// the other fields are strings.
@@ -50,7 +50,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: GooglePlusID = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -58,7 +58,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: GameCenterID = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -66,7 +66,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: GameCircleID = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -74,7 +74,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: FacebookName = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -82,7 +82,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: GooglePlusName = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -90,7 +90,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: GameCenterName = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -98,7 +98,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			}
 			if (reader.DataLeftInGroup())
 			{
-				switch (ShouldReadNext(8 * 2, reader))
+				switch (ShouldReadNext(16, reader))
 				{
 				case ReadAction.READ: GameCircleName = reader.ReadString(); break;
 				case ReadAction.SKIP: return;
@@ -112,31 +112,31 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// </summary>
 		public override void WriteData(GruntWriter writer)
 		{
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(Email);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(FacebookID);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(GooglePlusID);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(GameCenterID);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(GameCircleID);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(FacebookName);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(GooglePlusName);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(GameCenterName);
 
-			writer.Write((byte)(8 * 2));
+			writer.Write((byte)16);
 			writer.Write(GameCircleName);
 
 			writer.Flush();
@@ -182,31 +182,31 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		/// </summary>
 		public override void WriteDataV1(GruntWriter writer)
 		{
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(email);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(facebookID);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(googlePlusID);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(gameCenterID);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(gameCircleID);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(facebookName);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(googlePlusName);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(gameCenterName);
 
-			writer.Write((Int32)0x2a);
+			writer.Write(0x2a);
 			writer.Write(gameCircleName);
 
 			writer.Flush();

@@ -3,7 +3,7 @@ using System;
 
 namespace GalneZa.Pebble.GameServerNotifications.Messages
 {
-	public partial class ReconnectionComplete : GruntMessage
+	public class ReconnectionComplete : GruntMessage
 	{
 		private const string FULL_NAME = "ReconnectionComplete1";
 
