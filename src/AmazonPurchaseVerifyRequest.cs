@@ -194,7 +194,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.userID;
 			}
 			set {
-				this.userID = ((string)(value == null ? "" : value));
+				this.userID = value == null ? "" : value;
 			}
 		}
 		
@@ -203,7 +203,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.productID;
 			}
 			set {
-				this.productID = ((string)(value == null ? "" : value));
+				this.productID = value == null ? "" : value;
 			}
 		}
 		
@@ -212,7 +212,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.purchaseToken;
 			}
 			set {
-				this.purchaseToken = ((string)(value == null ? "" : value));
+				this.purchaseToken = value == null ? "" : value;
 			}
 		}
 		
@@ -221,7 +221,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.packageName;
 			}
 			set {
-				this.packageName = ((string)(value == null ? "" : value));
+				this.packageName = value == null ? "" : value;
 			}
 		}
 		
@@ -230,7 +230,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.purchaseID;
 			}
 			set {
-				this.purchaseID = ((string)(value == null ? "" : value));
+				this.purchaseID = value == null ? "" : value;
 			}
 		}
 		
@@ -239,7 +239,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.entryPoint;
 			}
 			set {
-				this.entryPoint = ((string)(value == null ? "" : value));
+				this.entryPoint = value == null ? "" : value;
 			}
 		}
 		
@@ -249,7 +249,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		/// </summary>
 		public override bool Equals(object obj) {
 			AmazonPurchaseVerifyRequest castObj = (obj as AmazonPurchaseVerifyRequest);
-			if (((object)castObj != null)) {
+			if ((castObj != null)) {
 				return this.Equals(castObj);
 			}
 			return base.Equals(obj);

@@ -92,7 +92,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.purchaseID;
 			}
 			set {
-				this.purchaseID = ((string)(value == null ? "" : value));
+				this.purchaseID = value == null ? "" : value;
 			}
 		}
 		
@@ -107,7 +107,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 		
 		public override bool Equals(object obj) {
 			AmazonPurchaseVerifyResponse castObj = (obj as AmazonPurchaseVerifyResponse);
-			if (((object)castObj != null)) {
+			if ((castObj != null)) {
 				return this.Equals(castObj);
 			}
 			return base.Equals(obj);

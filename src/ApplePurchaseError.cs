@@ -117,7 +117,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.productId;
 			}
 			set {
-				this.productId = ((string)(value == null ? "" : value));
+				this.productId = value == null ? "" : value;
 			}
 		}
 		
@@ -126,7 +126,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.transactionId;
 			}
 			set {
-				this.transactionId = ((string)(value == null ? "" : value));
+				this.transactionId = value == null ? "" : value;
 			}
 		}
 		
@@ -135,13 +135,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.errorMessage;
 			}
 			set {
-				this.errorMessage = ((string)(value == null ? "" : value));
+				this.errorMessage = value == null ? "" : value;
 			}
 		}
 		
 		public override bool Equals(object obj) {
 			ApplePurchaseError castObj = (obj as ApplePurchaseError);
-			if (((object)castObj != null)) {
+			if ((castObj != null)) {
 				return this.Equals(castObj);
 			}
 			return base.Equals(obj);

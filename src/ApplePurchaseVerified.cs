@@ -91,7 +91,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.productId;
 			}
 			set {
-				this.productId = ((string)(value == null ? "" : value));
+				this.productId = value == null ? "" : value;
 			}
 		}
 		
@@ -100,13 +100,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.transactionId;
 			}
 			set {
-				this.transactionId = ((string)(value == null ? "" : value));
+				this.transactionId = value == null ? "" : value;
 			}
 		}
 		
 		public override bool Equals(object obj) {
 			ApplePurchaseVerified castObj = (obj as ApplePurchaseVerified);
-			if (((object)castObj != null)) {
+			if ((castObj != null)) {
 				return this.Equals(castObj);
 			}
 			return base.Equals(obj);

@@ -118,7 +118,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.productId;
 			}
 			set {
-				this.productId = ((string)(value == null ? "" : value));
+				this.productId = value == null ? "" : value;
 			}
 		}
 		
@@ -127,7 +127,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.transactionId;
 			}
 			set {
-				this.transactionId = ((string)(value == null ? "" : value));
+				this.transactionId = value == null ? "" : value;
 			}
 		}
 		
@@ -136,13 +136,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
 				return this.receiptData;
 			}
 			set {
-				this.receiptData = ((string)(value == null ? "" : value));
+				this.receiptData = value == null ? "" : value;
 			}
 		}
 		
 		public override bool Equals(object obj) {
 			ApplePurchaseVerifyRequest castObj = (obj as ApplePurchaseVerifyRequest);
-			if (((object)castObj != null)) {
+			if ((castObj != null)) {
 				return this.Equals(castObj);
 			}
 			return base.Equals(obj);

@@ -123,7 +123,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         public override bool Equals(object obj)
         {
             ChangeServer o = obj as ChangeServer;
-            if((object)o != (object)null) return Equals(o);
+            if(o != null) return Equals(o);
             return base.Equals(obj);
         }
 

@@ -94,7 +94,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
         public override bool Equals(object obj)
         {
             ClearAuthType o = obj as ClearAuthType;
-            if((object)o != (object)null) return Equals(o);
+            if(o != null) return Equals(o);
             return base.Equals(obj);
         }
 

@@ -795,132 +795,132 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			// The cast keeps this a single byte, matching what InnerRead checks through
 			// ShouldReadNext.
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.Language);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			// Enums go out as int so that InnerRead's ReadInt32 and cast can restore them.
 			writer.Write((int)this.Platform);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.SystemDescription);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.SystemVersion);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.SDKVersion);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PhoneName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.SystemName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.UniqueIdentifier);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.CarrierName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.NetworkType);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.APMacAddress);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.APSSID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.IsConnectedToCell);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.IsConnectedToWiFi);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.Imei);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ClientVersion);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.TimeOffset);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ReferalData);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.RawLanguage);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ScreenWidth);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ScreenHeight);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ScreenDensity);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PhoneModel);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.RegistrationID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.Country);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.DPIX);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.DPIY);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.FullVersion);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.AdvertisingIdentifier);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ClientConfigsHash);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.ScreenSize);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PackageName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.NotifType);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.IsReconnect);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write((int)this.BuildSource);
 			// The tag comes before EnterGroup: the reader checks the tag first, then enters the
 			// group.
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			// Nested PrivateUserInfo fields are written inline here, in the same order as the
 			// nested reads in InnerRead.
 			writer.EnterGroup();
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.Email);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.FacebookID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.GooglePlusID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.GameCenterID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.GameCircleID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.FacebookName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.GooglePlusName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.GameCenterName);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.PrivateLoginInfo.GameCircleName);
 			writer.ExitGroup();
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.UserID);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.Signature);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.DontLinkUser);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LimitAdTracking);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.Email);
 			// The tag comes before EnterGroup, as with PrivateLoginInfo above.
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.EnterGroup();
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Time);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			// Starter is nested one level deeper. Both ExitGroup calls below close the groups from
 			// the inside out.
 			writer.EnterGroup();
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Starter.Cash);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Starter.CashSinceLastSession);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Starter.CashLifetime);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Starter.Seeds);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Starter.SeedsLifetime);
-			writer.Write((byte) FIELD_TYPE);
+			writer.Write(FIELD_TYPE);
 			writer.Write(this.LoginEcon.Starter.PrestigeCount);
 			writer.ExitGroup();
 			writer.ExitGroup();
@@ -1211,132 +1211,132 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
 			// The cast to int makes the marker four bytes, which is what InnerReadV1's ReadInt32
 			// compares against.
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.Language);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write((int)this.Platform);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.SystemDescription);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.SystemVersion);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.SDKVersion);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.PhoneName);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.SystemName);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.UniqueIdentifier);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.CarrierName);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.NetworkType);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.APMacAddress);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.APSSID);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.IsConnectedToCell);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.IsConnectedToWiFi);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.Imei);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ClientVersion);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.TimeOffset);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ReferalData);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.RawLanguage);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ScreenWidth);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ScreenHeight);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ScreenDensity);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.PhoneModel);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.RegistrationID);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.Country);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.DPIX);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.DPIY);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.FullVersion);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.AdvertisingIdentifier);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ClientConfigsHash);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.ScreenSize);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.PackageName);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.NotifType);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.IsReconnect);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write((int)this.BuildSource);
 			
 			// This outer marker is followed by the nested writer's own leading marker, because
 			// InnerReadV1 passes skipFirst as false.
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			this.PrivateLoginInfo.WriteDataV1(writer);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.UserID);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.Signature);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.DontLinkUser);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.LimitAdTracking);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			writer.Write(this.Email);
 			
-			writer.Write((int) V1_FIELD_START);
+			writer.Write(V1_FIELD_START);
 			this.LoginEcon.WriteDataV1(writer);
 
 			// Flushes so the whole message reaches the underlying stream once the method returns.

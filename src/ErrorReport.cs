@@ -136,17 +136,17 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
             if (!skipFirst)
             {
-                if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+                if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
                     return;
             }
 			this.deviceID = reader.ReadString();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.platform = (Platform)reader.ReadInt32();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.errorTime = reader.ReadDateTime();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			int reportDataCount = reader.ReadInt32();
 			this.reportData = new Dictionary<string, string>();

@@ -76,14 +76,14 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
             if (!skipFirst)
             {
-                if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+                if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
                     return;
             }
 			this.errorMessage = reader.ReadString();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.errorType = (ErrorType)reader.ReadInt32();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.forceShowMessage = reader.ReadBoolean();
 		}

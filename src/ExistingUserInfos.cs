@@ -437,7 +437,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 		{
             if (!skipFirst)
             {
-                if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+                if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
                     return;
             }
 			int userInfoCount = reader.ReadInt32();
@@ -448,16 +448,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				userInfoValue.InnerReadV1(reader, false);
 				this.userInfo.Add(userInfoValue);
 			}
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.uniqueUsers = reader.ReadInt32();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.newAccountIsFree = reader.ReadBoolean();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.foundAtBoot = reader.ReadBoolean();
-	            		if (!reader.DataLeftInGroup() || (int)reader.ReadInt32() != 42)
+	            		if (!reader.DataLeftInGroup() || reader.ReadInt32() != 42)
             			return;
 			this.userInitiated = reader.ReadBoolean();
 		}

@@ -211,9 +211,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                 if ((reader.DataLeftInGroup() == false)) {
                     return;
                 }
-                int check;
-                check = ((int)(reader.ReadInt32()));
-                if ((check != 42)) {
+                if ((reader.ReadInt32() != 42)) {
                     return;
                 }
             }
@@ -221,54 +219,42 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check2;
-            check2 = ((int)(reader.ReadInt32()));
-            if ((check2 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.platform = ((Platform)(reader.ReadInt32()));
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check3;
-            check3 = ((int)(reader.ReadInt32()));
-            if ((check3 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.startTime = reader.ReadDateTime();
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check4;
-            check4 = ((int)(reader.ReadInt32()));
-            if ((check4 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.endTime = reader.ReadDateTime();
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check5;
-            check5 = ((int)(reader.ReadInt32()));
-            if ((check5 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.screen = reader.ReadString();
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check6;
-            check6 = ((int)(reader.ReadInt32()));
-            if ((check6 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.duration = reader.ReadInt64();
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check7;
-            check7 = ((int)(reader.ReadInt32()));
-            if ((check7 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.loadCount = reader.ReadInt32();
@@ -279,19 +265,19 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         /// expects.
         /// </summary>
         public override void WriteDataV1(GruntWriter writer) {
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.deviceID);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(((int)(this.platform)));
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.startTime);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.endTime);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.screen);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.duration);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.loadCount);
             writer.Flush();
         }

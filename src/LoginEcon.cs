@@ -164,9 +164,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                 if ((reader.DataLeftInGroup() == false)) {
                     return;
                 }
-                int check;
-                check = ((int)(reader.ReadInt32()));
-                if ((check != 42)) {
+                if ((reader.ReadInt32() != 42)) {
                     return;
                 }
             }
@@ -174,9 +172,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check5;
-            check5 = ((int)(reader.ReadInt32()));
-            if ((check5 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             // The nested object reads its own first 42 marker, which is why it is passed false for
@@ -186,9 +182,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public override void WriteDataV1(GruntWriter writer) {
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.time);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             // The nested object writes its own leading marker, in the format its InnerReadV1
             // expects.
             this.starter.WriteDataV1(writer);

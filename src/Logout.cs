@@ -81,9 +81,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                 if ((reader.DataLeftInGroup() == false)) {
                     return;
                 }
-                int check;
-                check = ((int)(reader.ReadInt32()));
-                if ((check != 42)) {
+                if ((reader.ReadInt32() != 42)) {
                     return;
                 }
             }
@@ -91,18 +89,16 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
             if ((reader.DataLeftInGroup() == false)) {
                 return;
             }
-            int check2;
-            check2 = ((int)(reader.ReadInt32()));
-            if ((check2 != 42)) {
+            if ((reader.ReadInt32() != 42)) {
                 return;
             }
             this.systemVolume = reader.ReadInt32();
         }
         
         public override void WriteDataV1(GruntWriter writer) {
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.inactive);
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.systemVolume);
             writer.Flush();
         }

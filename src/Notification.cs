@@ -59,9 +59,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
                 if ((reader.DataLeftInGroup() == false)) {
                     return;
                 }
-                int check;
-                check = ((int)(reader.ReadInt32()));
-                if ((check != 42)) {
+                if ((reader.ReadInt32() != 42)) {
                     return;
                 }
             }
@@ -69,7 +67,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages {
         }
         
         public override void WriteDataV1(GruntWriter writer) {
-            writer.Write(((int)(42)));
+            writer.Write(42);
             writer.Write(this.displayString);
             writer.Flush();
         }

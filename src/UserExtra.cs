@@ -90,7 +90,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         level = 0;
                         valueLists.Add(new List<int>());
                         for (int remaining = sizes[level]; remaining > 0; remaining--) {
-                            int value = (int)reader.ReadInt32();
+                            int value = reader.ReadInt32();
                             valueLists[level].Add(value);
                         }
                         level++;
@@ -128,7 +128,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                 switch (action)
                 {
                     case ReadAction.READ: {
-                        admin = (bool)reader.ReadBoolean();
+                        admin = reader.ReadBoolean();
                         break;
                     }
                     case ReadAction.SKIP: {
@@ -294,7 +294,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         level = 0;
                         valueLists.Add(new List<int>());
                         for (int remaining = sizes[level]; remaining > 0; remaining--) {
-                            int value = (int)reader.ReadInt32();
+                            int value = reader.ReadInt32();
                             valueLists[level].Add(value);
                         }
                         level++;
@@ -333,7 +333,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         level = 0;
                         valueLists.Add(new List<bool>());
                         for (int remaining = sizes[level]; remaining > 0; remaining--) {
-                            bool value = (bool)reader.ReadBoolean();
+                            bool value = reader.ReadBoolean();
                             valueLists[level].Add(value);
                         }
                         level++;
@@ -372,7 +372,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         level = 0;
                         valueLists.Add(new List<int>());
                         for (int remaining = sizes[level]; remaining > 0; remaining--) {
-                            int value = (int)reader.ReadInt32();
+                            int value = reader.ReadInt32();
                             valueLists[level].Add(value);
                         }
                         level++;
@@ -491,7 +491,7 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
                         level = 0;
                         valueLists.Add(new List<int>());
                         for (int remaining = sizes[level]; remaining > 0; remaining--) {
-                            int value = (int)reader.ReadInt32();
+                            int value = reader.ReadInt32();
                             valueLists[level].Add(value);
                         }
                         level++;
