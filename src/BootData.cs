@@ -225,44 +225,44 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 									}
 									businessEmpireBootDataCounter++;
 									List<List<int>> businessEmpireBootData_DiamondUpgradesBoughtKeys = new List<List<int>>();
-									int weirdKeysCount = 0;
+									int businessEmpireBootData_DiamondUpgradesBoughtCounter = 0;
 									businessEmpireBootDataCounter = 0;
 									foreach (BusinessEmpireBootData index0 in businessEmpireBootDataValues[businessEmpireBootDataCounter])
 									{
 										businessEmpireBootData_DiamondUpgradesBoughtKeys.Add(new List<int>());
-										for (int i = businessEmpireBootData_DiamondUpgradesBoughtCount[weirdKeysCount], keysCounter = 0; keysCounter < i; keysCounter++)
+										for (int i = businessEmpireBootData_DiamondUpgradesBoughtCount[businessEmpireBootData_DiamondUpgradesBoughtCounter], keysCounter = 0; keysCounter < i; keysCounter++)
 										{
-											int weirdKey = reader.ReadInt32();
-											businessEmpireBootData_DiamondUpgradesBoughtKeys[weirdKeysCount].Add(weirdKey);
+											int key = reader.ReadInt32();
+											businessEmpireBootData_DiamondUpgradesBoughtKeys[businessEmpireBootData_DiamondUpgradesBoughtCounter].Add(key);
 										}
-										weirdKeysCount++;
+										businessEmpireBootData_DiamondUpgradesBoughtCounter++;
 									}
 									businessEmpireBootDataCounter++;
 									List<List<int>> businessEmpireBootData_DiamondUpgradesBoughtValues = new List<List<int>>();
-									weirdKeysCount = 0;
+									businessEmpireBootData_DiamondUpgradesBoughtCounter = 0;
 									businessEmpireBootDataCounter = 0;
 									foreach (BusinessEmpireBootData index0 in businessEmpireBootDataValues[businessEmpireBootDataCounter])
 									{
 										businessEmpireBootData_DiamondUpgradesBoughtValues.Add(new List<int>());
-										for (int i = businessEmpireBootData_DiamondUpgradesBoughtCount[weirdKeysCount], indexCounter = 0; indexCounter < i; indexCounter++)
+										for (int i = businessEmpireBootData_DiamondUpgradesBoughtCount[businessEmpireBootData_DiamondUpgradesBoughtCounter], indexCounter = 0; indexCounter < i; indexCounter++)
 										{
 											int index1 = reader.ReadInt32();
-											businessEmpireBootData_DiamondUpgradesBoughtValues[weirdKeysCount].Add(index1);
+											businessEmpireBootData_DiamondUpgradesBoughtValues[businessEmpireBootData_DiamondUpgradesBoughtCounter].Add(index1);
 										}
-										weirdKeysCount++;
+										businessEmpireBootData_DiamondUpgradesBoughtCounter++;
 									}
 									businessEmpireBootDataCounter++;
-									weirdKeysCount = 0;
+									businessEmpireBootData_DiamondUpgradesBoughtCounter = 0;
 									businessEmpireBootDataCounter = 0;
 									foreach (BusinessEmpireBootData index0 in businessEmpireBootDataValues[businessEmpireBootDataCounter])
 									{
-										List<int> individualServerTime_DiamondUpgradesBoughtKeys = businessEmpireBootData_DiamondUpgradesBoughtKeys[weirdKeysCount];
-										List<int> individualServerTime_DiamondUpgradesBoughtValues = businessEmpireBootData_DiamondUpgradesBoughtValues[weirdKeysCount];
-										for (int j = 0; j < businessEmpireBootData_DiamondUpgradesBoughtCount[weirdKeysCount]; j++)
+										List<int> businessEmpireBootData_DiamondUpgradesBoughtRowDescKeys = businessEmpireBootData_DiamondUpgradesBoughtKeys[businessEmpireBootData_DiamondUpgradesBoughtCounter];
+										List<int> businessEmpireBootData_DiamondUpgradesBoughtRowDescValues = businessEmpireBootData_DiamondUpgradesBoughtValues[businessEmpireBootData_DiamondUpgradesBoughtCounter];
+										for (int j = 0; j < businessEmpireBootData_DiamondUpgradesBoughtCount[businessEmpireBootData_DiamondUpgradesBoughtCounter]; j++)
 										{
-											index0.DiamondUpgradesBought[individualServerTime_DiamondUpgradesBoughtKeys[j]] = individualServerTime_DiamondUpgradesBoughtValues[j];
+											index0.DiamondUpgradesBought[businessEmpireBootData_DiamondUpgradesBoughtRowDescKeys[j]] = businessEmpireBootData_DiamondUpgradesBoughtRowDescValues[j];
 										}
-										weirdKeysCount++;
+										businessEmpireBootData_DiamondUpgradesBoughtCounter++;
 									}
 									businessEmpireBootDataCounter++;
 									break;

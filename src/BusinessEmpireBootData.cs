@@ -60,28 +60,28 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 				}
 				// The tagged map layout is a count, then all keys, then all values in the same
 				// order. With count 2, keys 5 and 7 and values 1 and 3, the result is {5:1, 7:3}.
-				List<int> __diamondUpgradesBought_keyList = new List<int>();
+				List<int> __diamondUpgradesBought_countList = new List<int>();
 				// A fresh map replaces any earlier contents. A duplicate key keeps the later value
 				// instead of throwing.
 				diamondUpgradesBought = new Dictionary<int,int>();
-				__diamondUpgradesBought_keyList.Add(reader.ReadInt32());
-				int __count = 0;
+				__diamondUpgradesBought_countList.Add(reader.ReadInt32());
+				int __level = 0;
+				List<List<int>> __diamondUpgradesBought_keyList = new List<List<int>>();
+				__diamondUpgradesBought_keyList.Add(new List<int>());
+				for (int __size = __diamondUpgradesBought_countList[__level], __i = 0; __i < __size; ++__i) {
+					int __newKey = reader.ReadInt32();
+					__diamondUpgradesBought_keyList[__level].Add(__newKey);
+				}
 				List<List<int>> __diamondUpgradesBought_valueList = new List<List<int>>();
 				__diamondUpgradesBought_valueList.Add(new List<int>());
-				for (int __size = __diamondUpgradesBought_keyList[__count], __i = 0; __i < __size; ++__i) {
-					int __newKey = reader.ReadInt32();
-					__diamondUpgradesBought_valueList[__count].Add(__newKey);
-				}
-				List<List<int>> __diamondUpgradesBought_valueVersionList = new List<List<int>>();
-				__diamondUpgradesBought_valueVersionList.Add(new List<int>());
-				for (int __size = __diamondUpgradesBought_keyList[__count], __i = 0; __i < __size; ++__i) {
+				for (int __size = __diamondUpgradesBought_countList[__level], __i = 0; __i < __size; ++__i) {
 					int __newValue = reader.ReadInt32();
-					__diamondUpgradesBought_valueVersionList[__count].Add(__newValue);
+					__diamondUpgradesBought_valueList[__level].Add(__newValue);
 				}
-				List<int> __keys = __diamondUpgradesBought_valueList[__count];
-				List<int> __versions = __diamondUpgradesBought_valueVersionList[__count];
-				for (int __i = 0; __i < __diamondUpgradesBought_keyList[__count]; ++__i) {
-					diamondUpgradesBought[__keys[__i]] = __versions[__i];
+				List<int> __keys = __diamondUpgradesBought_keyList[__level];
+				List<int> __values = __diamondUpgradesBought_valueList[__level];
+				for (int __i = 0; __i < __diamondUpgradesBought_countList[__level]; ++__i) {
+					diamondUpgradesBought[__keys[__i]] = __values[__i];
 				}
 				return;
 			}

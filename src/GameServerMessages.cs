@@ -176,52 +176,52 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			List<int> list = new List<int>();
+			List<int> counts = new List<int>();
 			this.settings = new Dictionary<string, int>();
-			list.Add(reader.ReadInt32());
-			List<List<string>> list2 = new List<List<string>>();
-			int num = 0;
-			list2.Add(new List<string>());
-			int num2 = list[num];
-			for (int i = 0; i < num2; i++)
+			counts.Add(reader.ReadInt32());
+			List<List<string>> keyLists = new List<List<string>>();
+			int index = 0;
+			keyLists.Add(new List<string>());
+			int keyCount = counts[index];
+			for (int i = 0; i < keyCount; i++)
 			{
-				string item = reader.ReadString();
-				list2[num].Add(item);
+				string key = reader.ReadString();
+				keyLists[index].Add(key);
 			}
-			num++;
-			List<List<int>> list3 = new List<List<int>>();
-			num = 0;
-			list3.Add(new List<int>());
-			int num3 = list[num];
-			for (int j = 0; j < num3; j++)
+			index++;
+			List<List<int>> valueLists = new List<List<int>>();
+			index = 0;
+			valueLists.Add(new List<int>());
+			int valueCount = counts[index];
+			for (int j = 0; j < valueCount; j++)
 			{
-				int item2 = reader.ReadInt32();
-				list3[num].Add(item2);
+				int value = reader.ReadInt32();
+				valueLists[index].Add(value);
 			}
-			num++;
-			num = 0;
-			List<string> list4 = list2[num];
-			List<int> list5 = list3[num];
-			for (int k = 0; k < list[num]; k++)
+			index++;
+			index = 0;
+			List<string> keys = keyLists[index];
+			List<int> values = valueLists[index];
+			for (int k = 0; k < counts[index]; k++)
 			{
-				this.settings[list4[k]] = list5[k];
+				this.settings[keys[k]] = values[k];
 			}
-			num++;
+			index++;
 		}
 		public override void WriteData(GruntWriter writer)
 		{
 			writer.Write((byte)16);
 			writer.Write(this.Settings.Count);
-			Dictionary<object, List<string>> dictionary = new Dictionary<object, List<string>>();
-			dictionary[this.Settings] = new List<string>();
-			foreach (string current in this.Settings.Keys)
+			Dictionary<object, List<string>> writtenKeys = new Dictionary<object, List<string>>();
+			writtenKeys[this.Settings] = new List<string>();
+			foreach (string key in this.Settings.Keys)
 			{
-				writer.Write(current);
-				dictionary[this.Settings].Add(current);
+				writer.Write(key);
+				writtenKeys[this.Settings].Add(key);
 			}
-			foreach (string current2 in dictionary[this.Settings])
+			foreach (string key in writtenKeys[this.Settings])
 			{
-				int value = this.Settings[current2];
+				int value = this.Settings[key];
 				writer.Write(value);
 			}
 			writer.Flush();
@@ -232,13 +232,13 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			int num = reader.ReadInt32();
+			int count = reader.ReadInt32();
 			this.settings = new Dictionary<string, int>();
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < count; i++)
 			{
-				string item = reader.ReadString();
-				int item2 = reader.ReadInt32();
-				this.settings.Add(item, item2);
+				string key = reader.ReadString();
+				int value = reader.ReadInt32();
+				this.settings.Add(key, value);
 			}
 		}
 		public override void WriteDataV1(GruntWriter writer)
@@ -918,9 +918,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			int num = reader.ReadInt32();
+			int stringCount = reader.ReadInt32();
 			this.stringArgs = new List<StatStringParam>();
-			for (int i = 0; i < num && reader.DataLeftInGroup(); i++)
+			for (int i = 0; i < stringCount && reader.DataLeftInGroup(); i++)
 			{
 				StatStringParam statStringParam = new StatStringParam();
 				statStringParam.InnerReadV1(reader, false);
@@ -930,9 +930,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			int num2 = reader.ReadInt32();
+			int intCount = reader.ReadInt32();
 			this.intArgs = new List<StatIntParam>();
-			for (int j = 0; j < num2 && reader.DataLeftInGroup(); j++)
+			for (int j = 0; j < intCount && reader.DataLeftInGroup(); j++)
 			{
 				StatIntParam statIntParam = new StatIntParam();
 				statIntParam.InnerReadV1(reader, false);
@@ -942,9 +942,9 @@ namespace GalneZa.Pebble.GameServerNotifications.Messages
 			{
 				return;
 			}
-			int num3 = reader.ReadInt32();
+			int doubleCount = reader.ReadInt32();
 			this.doubleArgs = new List<StatDoubleParam>();
-			for (int k = 0; k < num3 && reader.DataLeftInGroup(); k++)
+			for (int k = 0; k < doubleCount && reader.DataLeftInGroup(); k++)
 			{
 				StatDoubleParam statDoubleParam = new StatDoubleParam();
 				statDoubleParam.InnerReadV1(reader, false);
